@@ -1,0 +1,210 @@
+using System;
+using System.Diagnostics;
+using System.Diagnostics.CodeAnalysis;
+using System.IO.Ports;
+using System.Management;
+using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
+using Microsoft.Win32;
+using ProtoBuf;
+using ProtoBuf.Meta;
+using TxlBase.Diagnostics;
+using TxlBase.Miscellaneous;
+using TxlProto.Configurations;
+using TxlProtoBuf;
+using TxlProtoBuf.Commands;
+using TxlProtoBuf.GeneratedProtoBufCode;
+using TxlProtoBuf.Utils;
+using TxlProtoBuf.Utils.CrcTool;
+using dPanel.Commands;
+using dPanel.Controls;
+using dPanel.CoreModule;
+using dPanel.Software;
+using dPanel.ViewModel;
+
+using Timer = System.Windows.Forms.Timer;
+
+namespace dPanel.UI
+{
+    public partial class Form1 : Form, UserInteraction, FileNameProvider
+    {
+        private void AnalogGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+        {
+            var dgv = (DataGridView)sender;
+            var setting = dgv.Columns[e.ColumnIndex].HeaderText;
+            var value = e.FormattedValue.ToString();
+            var errMessage = _validation.ValidateByName(value, setting);
+
+            // A non-empty message rejects the value; cancelling keeps focus in the cell and
+            // restores its previous content.
+            if (errMessage != string.Empty)
+            {
+                SimpleMessageBox.Show(errMessage, null);
+                e.Cancel = true;
+                dgv.CancelEdit();
+            }
+            else
+            {
+                // The cell still holds the committed value during validation, so comparing the
+                // text shows whether the user actually changed it; leaving a cell without an edit
+                // does not mark the configuration dirty.
+                var oldValue = dgv[e.ColumnIndex, e.RowIndex].Value.ToString();
+                if (oldValue != value)
+                    ConfigChanged(true);
+            }
+        }
+
+        private void DigitalGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+        {
+            var dgv = (DataGridView)sender;
+            var setting = dgv.Columns[e.ColumnIndex].HeaderText;
+            var value = e.FormattedValue.ToString();
+            var errMessage = _validation.ValidateByName(value, setting);
+
+            if (errMessage != string.Empty)
+            {
+                SimpleMessageBox.Show(errMessage, null);
+                e.Cancel = true;
+                dgv.CancelEdit();
+            }
+            else
+            {
+                var oldValue = dgv[e.ColumnIndex, e.RowIndex].Value.ToString();
+                Debug.WriteLine(" old({0}) => new({1})", oldValue, value);
+                if (oldValue != value)
+                    ConfigChanged(true);
+            }
+        }
+
+        private void EbiTrack_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+        {
+            var dgv = (DataGridView)sender;
+            var setting = dgv.Columns[e.ColumnIndex].HeaderText;
+            var value = e.FormattedValue;
+            var errMessage = _validation.ValidateByName(value.ToString(), setting);
+
+            // Unlike the other tables, a null message is also treated as valid here.
+            if (!string.IsNullOrEmpty(errMessage))
+            {
+                SimpleMessageBox.Show(errMessage, null);
+                e.Cancel = true;
+                dgv.CancelEdit();
+            }
+            else
+            {
+                var oldValue = dgv[e.ColumnIndex, e.RowIndex].Value.ToString();
+                if (oldValue != value.ToString())
+                    ConfigChanged(true);
+            }
+        }
+
+        private void AnalogGridView_CellToolTipTextNeeded(object sender, DataGridViewCellToolTipTextNeededEventArgs e)
+        {
+            var dgv = (DataGridView)sender;
+
+            // Header cells report a negative index and have no row data to read.
+            if ((e.ColumnIndex < 0) || (e.RowIndex < 0)) return;
+
+            var setting = dgv.Columns[e.ColumnIndex].HeaderText;
+            var dataGridViewRow = dgv.Rows[e.RowIndex];
+
+            // Only the change threshold column gets a computed tooltip, matched by header text
+            // ignoring case.
+            if (string.Compare(setting, "Change Threshold [%]", StringComparison.OrdinalIgnoreCase) != 0) return;
+
+            // Needs this column and the three to its left to hold values; an empty or unset cell
+            // means no tooltip rather than an exception.
+            for (var i = 0; i < 4; i++)
+            {
+                if ((dataGridViewRow.Cells[e.ColumnIndex - i] == null) ||
+                    (dataGridViewRow.Cells[e.ColumnIndex - i].Value == null))
+                {
+                    return;
+                }
+            }
+
+            // Assumes the row's cells hold floats laid out as min, max, unit, threshold, ending at
+            // this column; a boxed value of another numeric type would throw on these casts.
+            var thresholdInPerc = (float)dataGridViewRow.Cells[e.ColumnIndex].Value;
+            var max = (float)dataGridViewRow.Cells[e.ColumnIndex - 2].Value;
+            var min = (float)dataGridViewRow.Cells[e.ColumnIndex - 3].Value;
+            // Tooltip shows the threshold as an absolute amount in the row's unit: min 0, max 10
+            // and 5 % give "0.500" followed by the unit text.
+            e.ToolTipText = (Math.Abs(max - min) * (thresholdInPerc * 0.01)).ToString("F3") + " " + (string)dataGridViewRow.Cells[e.ColumnIndex - 1].Value;
+        }
+
+        /// <summary>
+        /// Returns true only when the caller should abort its action: the user cancelled, or chose
+        /// Save As and then backed out of it. A clean configuration never prompts.
+        /// </summary>
+        private bool OfferToSaveIfDirty(bool canCancel = true)
+        {
+            if (!_isConfigChanged) return false;
+            if (canCancel)
+            {
+                var res = YesNoCancelMessageBox.Show("Config has been changed. Do you want to save your changes?", "Save Config");
+                switch (res)
+                {
+                    case DialogResult.Yes:
+                        if (_hasConfigFileName)
+                            SaveConfig();
+                        else if (!SaveAsCommand())
+                            return true;
+                        return false;
+                    case DialogResult.No:
+                        return false;
+                    default:
+                        return true;
+                }
+            }
+            else
+            {
+                // Without the cancel option the caller always proceeds, even if Save As is
+                // abandoned.
+                var res = YesNoMessageBox.Show("Config has been changed. Do you want to save your changes?", "Save Config");
+                switch (res)
+                {
+                    case DialogResult.Yes:
+                        if (_hasConfigFileName)
+                            SaveConfig();
+                        else
+                            SaveAsCommand();
+                        break;
+                }
+                return false;
+            }
+        }
+
+        private void NewConfigButton_Click(object sender, EventArgs e)
+        {
+            // Replacing the configuration would discard unsaved edits, so a cancel leaves the
+            // current one untouched.
+            if (OfferToSaveIfDirty(true)) return;
+
+            // The new default has no file yet, so saving must go through Save As.
+            _hasConfigFileName = false;
+            _formFileName = "";
+            SaveButton.Enabled = false;
+            // Cleared before the controls are filled so only later user edits mark the
+            // configuration as changed.
+            ConfigChanged(false);
+            _cfg = DefaultConfigurationCreator.CreateDefaultConfig();
+            InitConfigControls(_cfg);
+        }
+
+        private void GeneralTreeView_DropDownListSelectedChanged(object sender, EventArgs e)
+        {
+            Debug.WriteLine("GeneralTreeView_DropDownListSelectedChanged");
+            ConfigChanged(true);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}
