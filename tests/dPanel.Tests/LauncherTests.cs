@@ -1,0 +1,165 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace dPanel.Tests
+{
+    /// <summary>The launcher's jobs L1 to L5, through EntryForm as Program starts it.</summary>
+    [Collection("Logger")]
+    public class LauncherTests : IDisposable
+    {
+        private readonly LoggerFixture _logger;
+        private readonly EntryForm _form;
+        private readonly List<string> _progress = new List<string>();
+        private readonly List<string> _counters = new List<string>();
+
+        public LauncherTests(LoggerFixture logger)
+        {
+            _logger = logger;
+            _logger.Web.Firmware = "current";
+            _form = Start();
+            Label("progressLabel").TextChanged += (s, e) => _progress.Add(Label("progressLabel").Text);
+            Label("tcpStatusBox").TextChanged += (s, e) => _counters.Add(Label("tcpStatusBox").Text);
+        }
+
+        public void Dispose()
+        {
+            Ui.Call(_form, "Terminate");
+            _form.Dispose();
+        }
+
+        private static readonly string[] NoDesktop = { "Web Browser support is not available for this logger: Unable to launch dPanel, please try manually from the start menu. Reported error is 'Cannot find the specified file'." };
+
+        private static EntryForm Start()
+        {
+            var form = new EntryForm();
+            form.Show();
+            Assert.True(Ui.PumpUntil(() => Ui.Get<Label>(form, "progressLabel").Text == "Idle."));
+            return form;
+        }
+
+        private Label Label(string name)
+        {
+            return Ui.Get<Label>(_form, name);
+        }
+
+        private ComboBox PortList
+        {
+            get { return Ui.Get<ComboBox>(_form, "serialPortList"); }
+        }
+
+        private List<string> ClickIpConnect(string address)
+        {
+            Ui.Get<MaskedTextBox>(_form, "IPAddressBox").Text = address;
+            return Ui.AnswerBoxes(() => Ui.Get<Button>(_form, "IPConnectButton").PerformClick());
+        }
+
+        [Fact]
+        public void L1_StartShowsTitlePicturePortsAndIdle()
+        {
+            Assert.Equal("OBMELIN dPanel v1-b0", _form.Text);
+            Assert.NotNull(Ui.Get<PictureBox>(_form, "pictureBox1").Image);
+            Assert.NotNull(_form.Icon);
+            Assert.NotEmpty(PortList.Items);
+        }
+
+        [Fact]
+        public void L2_LoggerPortIsSelectedAndALaterLineIsListed()
+        {
+            Assert.Equal(LoggerFixture.SerialLink, PortList.SelectedItem.ToString());
+
+            const string later = "/dev/ttyUSB-LATER";
+            var socat = LoggerFixture.StartSerialLine(later, LoggerFixture.SerialLinePort);
+            try
+            {
+                Assert.True(Ui.PumpUntil(() => PortList.Items.Cast<object>().Any(i => i.ToString() == later)));
+                Assert.Equal(LoggerFixture.SerialLink, PortList.SelectedItem.ToString());
+            }
+            finally
+            {
+                LoggerFixture.StopSerialLine(socat);
+            }
+            Assert.True(Ui.PumpUntil(() => PortList.Items.Cast<object>().All(i => i.ToString() != later)));
+        }
+
+        [Fact]
+        public void L3_InvalidAddressIsRefusedBeforeAnyProbe()
+        {
+            var boxes = ClickIpConnect("300.1.1.1");
+            Assert.Equal(new[] { "Invalid user input: IP Address is not valid" }, boxes);
+            Assert.Equal("Invalid IP address", Label("progressLabel").Text);
+        }
+
+        [Fact]
+        public void L3_WebToolLeadsToTheBrowser()
+        {
+            // Mono 6.8 cannot open a URL with Process.Start; everything before that step is checked.
+            Assert.ThrowsAny<Exception>(() => ClickIpConnect("127.0.0.1"));
+            Assert.Contains("Testing for built-in configuration tool, visiting http://127.0.0.1:8080/version.txt", _progress);
+            Assert.Contains("Internal configuration tool available", _progress);
+            Assert.Equal("Launching web browser.", _progress.Last());
+        }
+
+        [Theory]
+        [InlineData("old", "Logger firmware too old.")]
+        [InlineData("incomplete", "Logger firmware is incomplete.")]
+        public void L3_NoWebToolStartsTheDesktopProgram(string firmware, string message)
+        {
+            _logger.Web.Firmware = firmware;
+            var boxes = ClickIpConnect(LoggerFixture.RemoteAddress);
+            Assert.Contains(message, _progress);
+            Assert.Equal(NoDesktop, boxes);
+            Assert.Equal("Failed to launch dPanel.", Label("progressLabel").Text);
+        }
+
+        [Fact]
+        public void L3_NothingListeningIsClassifiedAsUnknown()
+        {
+            Assert.Equal(NoDesktop, ClickIpConnect("127.0.0.3"));
+            Assert.Contains("Unknown failure.", _progress);
+        }
+
+        [Fact]
+        public void L4_UsbBridgeCarriesTheProbe()
+        {
+            Assert.ThrowsAny<Exception>(() => Ui.Get<Button>(_form, "connectLocalButton").PerformClick());
+            // The stand-in holds 8080, so the bridge takes the next free port.
+            Assert.Contains("Testing for built-in configuration tool, visiting http://127.0.0.1:8081/version.txt", _progress);
+            Assert.Contains("Internal configuration tool available", _progress);
+            Assert.True(Ui.PumpUntil(() => _counters.Any(c => c.StartsWith("clients:1 [serial:") && !c.Contains("serial:0/"))));
+        }
+
+        [Fact]
+        public void L4_OldFirmwareStopsTheBridgeAndStartsTheDesktopOnThePort()
+        {
+            _logger.Web.Firmware = "old";
+            Assert.Equal(NoDesktop, Ui.AnswerBoxes(() => Ui.Get<Button>(_form, "connectLocalButton").PerformClick()));
+            Assert.Contains("Logger firmware too old.", _progress);
+            Assert.Contains("Stopped", _counters);
+        }
+
+        [Fact]
+        public void L4_PortThatCannotOpenFails()
+        {
+            PortList.Items.Add(new FriendlySerialPortNames.COMPortInfo("/dev/ttyUSB-GONE", "gone"));
+            PortList.SelectedIndex = PortList.Items.Count - 1;
+            var boxes = Ui.AnswerBoxes(() => Ui.Get<Button>(_form, "connectLocalButton").PerformClick());
+            Assert.Equal(2, boxes.Count);
+            Assert.StartsWith(": Unable to connect to serial port - ", boxes[0]);
+            Assert.Equal("Connection failed: Cannot connect to the logger.", boxes[1]);
+            Assert.Equal("Failed", Label("progressLabel").Text);
+        }
+
+        [Fact]
+        public void L5_AddressIsSavedAtCloseAndRestored()
+        {
+            Ui.Get<MaskedTextBox>(_form, "IPAddressBox").Text = "10.1.2.3";
+            _form.Close();
+            using (var again = Start())
+                Assert.Equal("10.1.2.3", Ui.Get<MaskedTextBox>(again, "IPAddressBox").Text);
+        }
+    }
+}

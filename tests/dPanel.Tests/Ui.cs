@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace dPanel.Tests
+{
+    /// <summary>Drives forms from a test: private members, message pumping, and modal boxes.</summary>
+    public static class Ui
+    {
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+        public static T Get<T>(object target, string name)
+        {
+            var field = target.GetType().GetField(name, Any);
+            if (field != null) return (T)field.GetValue(target);
+            return (T)target.GetType().GetProperty(name, Any).GetValue(target);
+        }
+
+        public static object Call(object target, string name, params object[] args)
+        {
+            try
+            {
+                return target.GetType().GetMethods(Any).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(target, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        /// <summary>Pumps messages until the condition holds; false when the time runs out.</summary>
+        public static bool PumpUntil(Func<bool> condition, int timeoutMs = 10000)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (watch.ElapsedMilliseconds > timeoutMs) return false;
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Runs the action while a timer answers every modal box that it opens with the given result
+        /// (MessageBox, or one of the program's own dialogs), and returns "caption: text" of each box.
+        /// </summary>
+        public static List<string> AnswerBoxes(Action action, DialogResult answer = DialogResult.OK, Action<Form> onDialog = null)
+        {
+            var seen = new List<string>();
+            var before = Application.OpenForms.Cast<Form>().ToList();
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !before.Contains(f)).ToList())
+                {
+                    var text = form.GetType().GetField("msgbox_text", Any);
+                    seen.Add(form.Text + ": " + (text != null ? text.GetValue(form) : ""));
+                    if (onDialog != null) onDialog(form);
+                    form.DialogResult = answer;
+                    form.Close();
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+            return seen;
+        }
+    }
+}
