@@ -13,12 +13,11 @@ using dPanel.Utility;
 using dPanel.ViewModel;
 using dPanel.ViewModel.QueryResults;
 using ProtoBuf;
-using SharedLib;
-using TxlProtoBuf.Commands;
 using TxlProtoBuf.Configuration;
 using TxlProtoBuf.GeneratedProtoBufCode;
 using TxlProtoBuf.Utilities;
 using EventType = dPanel.Utility.EventType;
+using Timer = System.Windows.Forms.Timer;
 
 namespace dPanel.UI
 {
@@ -43,22 +42,44 @@ namespace dPanel.UI
 
         private string FormName = "dPanel ";
 
-        enum UiStateEnum
-        {
-            Command,
-            Config,
-            NonRealTime,
-            StopConnection
-        }
-
         private string _loggerInfo = string.Empty;
         private string _formFileName = string.Empty;
         private readonly UsbEventListener _usbListener = new UsbEventListener();
         private readonly DataValidator _validation = new DataValidator();
 
+        private const int WM_ERASEBKGND = 0x0014;
+        private const int LedFlashIntervalMs = 100;
+        private const string LoggerStatusDateFormat = "dd/MM/yyyy HH:mm:ss";
+        private const string RealTimeStatusDateFormat = "dd/MM/yyyy HH:mm:ss";
+        // Serial number, manufacturer and device id, site name.
+        private const string LoggerInfoFormat = " - S/N {0} ({1}-{2}) {3}";
+        private const string ManufacutererId = "TXL";
+        private const uint MasterFirmwareRequiredForCaptures = 200;
+        private const string SelectComPortUserMessageBoxStr = "Please select the logger's port first.";
+        private const string TxlPortFriendlyName = "SA380TXL";
+
+        private delegate void TickDelegate(int channel, double timeGap);
+        private delegate void PrintDelegate(string text);
+        private delegate void DataAvailableDelegate(RDEnv envelope);
+
+        private LoggerComs _connection;
+        private SerialPortCommunicationChannel _serialPort;
+        private CommandsPresenter _commandsPresenter;
+        private FirmwareUpgradePresenter _firmwareUpgradePresenter;
+        private RDCfg _realTimeCfg;
+        private RDStat _realTimeStatus = new RDStat();
+        private ChannelTimer _realTimeRollingTimer;
+        private int _realTimeSmpTimeoutMs;
+        private double _realTimeStartTime;
+        private Stopwatch stopwatch;
+        private TimeSpan LastStopwatchElapsed;
+        private bool _addressComboBoxInitialised;
+
         public Form1()
         {
             InitializeComponent();
+            // Mono sizes a tool strip text box to its text, which would hide an empty one.
+            IpAddressTextBox.TextBox.MinimumSize = new Size(LedFlashIntervalMs, 0);
             DoubleBuffered = true;
             SetStyle(ControlStyles.ContainerControl |
                  ControlStyles.UserPaint |

@@ -1,25 +1,16 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
-using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
-using System.Xml.Serialization;
-using Modbus;
-using dPanel.Config;
 using dPanel.ProtoRPC;
-using dPanel.Query;
 using dPanel.Utility;
 using dPanel.ViewModel;
 using TxlProtoBuf.GeneratedProtoBufCode;
-using TxlProtoBuf.Streaming;
 using TxlProtoBuf.Utilities;
 using dPanel.ViewModel.Status;
 using dPanel.ViewModel.QueryResults;
-using dPanel.Protocol;
 
 #pragma warning disable 618
 
@@ -674,8 +665,8 @@ namespace dPanel.UI
                 return;
             }
             var query = new LoggerQuery<AnalogueEventPresenter>(startTime, endTime,
-                (s, e) => ReceiveAnalogueEvents(_connection.HistoricQuery.GetHistoricAnalogEvents(s, e)),
-                (s, e) => ReceiveAnalogueEvents(_connection.HistoricQuery.GetHistoricAnalogEvents((uint)s, (uint)(e.Ticks / PortableDateTime.TicksPerSecond))));
+                (s, e) => ReceiveAnalogueEvents(_connection.HistoricQuery.GetHistoricAnalogEvents((uint)IndexToAnalogChNo(channel), s, e)),
+                (s, e) => ReceiveAnalogueEvents(_connection.HistoricQuery.GetHistoricAnalogEvents((uint)IndexToAnalogChNo(channel), (uint)s, (uint)(e.Ticks / PortableDateTime.TicksPerSecond))));
 
             RunBackgroundQuery(dlg, query);
             AnalogueEventsPresenter.AddEventsToChart(query.EventTable, AnalogHistoricChart);

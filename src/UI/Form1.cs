@@ -1,25 +1,11 @@
 using System;
+using System.Data;
 using System.Diagnostics;
-using System.Diagnostics.CodeAnalysis;
-using System.IO.Ports;
-using System.Management;
+using System.IO;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
-using Microsoft.Win32;
-using ProtoBuf;
-using ProtoBuf.Meta;
-using TxlBase.Diagnostics;
-using TxlBase.Miscellaneous;
-using TxlProto.Configurations;
-using TxlProtoBuf;
-using TxlProtoBuf.Commands;
+using System.Xml.Serialization;
+using TxlProtoBuf.Configuration;
 using TxlProtoBuf.GeneratedProtoBufCode;
-using TxlProtoBuf.Utils;
-using TxlProtoBuf.Utils.CrcTool;
-using dPanel.Commands;
-using dPanel.Controls;
-using dPanel.CoreModule;
-using dPanel.Software;
 using dPanel.ViewModel;
 
 using Timer = System.Windows.Forms.Timer;
@@ -196,6 +182,171 @@ namespace dPanel.UI
         {
             Debug.WriteLine("GeneralTreeView_DropDownListSelectedChanged");
             ConfigChanged(true);
+        }
+
+        private RDCfg _cfg;
+        private bool _isConfigChanged;
+        private bool _hasConfigFileName;
+        private bool _hasThisLoggerConfig;
+        private DataTable _anaTable;
+        private DataTable _digTable;
+        private DataTable _capTable;
+        private DataTable _ebiTrackUnitTable;
+        private DataTable _ebiTrackAocTable;
+
+        /// <summary>Fills the Config tab with the default configuration.</summary>
+        private void InitConfigControls()
+        {
+            _cfg = DefaultConfigurationCreator.CreateDefaultConfig();
+            InitConfigControls(_cfg);
+        }
+
+        private void InitConfigControls(RDCfg cfg)
+        {
+            ConfigBinding.ConfigToDataTables(cfg, out _anaTable, out _digTable, out _capTable, GeneralTreeView.Nodes);
+            ConfigBinding.EbiTrackToDataTables(cfg, out _ebiTrackUnitTable, out _ebiTrackAocTable);
+            AnalogGridView.DataSource = _anaTable;
+            DigitalGridView.DataSource = _digTable;
+            CapturesGridView.DataSource = _capTable;
+            EbiTrackUnitGridView.DataSource = _ebiTrackUnitTable;
+            EbiTrackAcquireOnChangeParametersGridView.DataSource = _ebiTrackAocTable;
+            GeneralTreeView.NotifySelectedEvent = GeneralTreeView_DropDownListSelectedChanged;
+            ArrangeCapturesGridView();
+        }
+
+        /// <summary>The configuration as the Config tab holds it.</summary>
+        private RDCfg ConfigFromControls()
+        {
+            RDCfg cfg;
+            ConfigBinding.DataTablesToConfig(out cfg, _anaTable, _digTable, _capTable, GeneralTreeView.Nodes);
+            ConfigBinding.DataTablesToEbiTrack(cfg, _ebiTrackUnitTable, _ebiTrackAocTable);
+            return cfg;
+        }
+
+        /// <summary>Marks the configuration changed or not, and shows it in the window title.</summary>
+        private void ConfigChanged(bool changed)
+        {
+            _isConfigChanged = changed;
+            Text = FormName + _loggerInfo + (_formFileName != string.Empty ? " - " + _formFileName : "") + (changed ? " *" : "");
+        }
+
+        /// <summary>Shows the logger's configuration in the Config tab; false when there is none.</summary>
+        private bool GetConfigCommand(RDCfg cfg)
+        {
+            if (cfg == null)
+            {
+                ReportMessage("Could not download config from logger.");
+                return false;
+            }
+            _cfg = cfg;
+            InitConfigControls(_cfg);
+            _hasThisLoggerConfig = true;
+            ConfigChanged(false);
+            return true;
+        }
+
+        private bool OfferGetConfigDialog()
+        {
+            return YesNoMessageBox.Show("Do you want to get the config from the logger?", "Get Config") == DialogResult.Yes;
+        }
+
+        /// <summary>Writes the configuration to the config file.</summary>
+        private void SaveConfig()
+        {
+            using (var writer = new StreamWriter(_configFileName))
+                new XmlSerializer(typeof(RDCfg)).Serialize(writer, ConfigFromControls());
+            ConfigChanged(false);
+        }
+
+        /// <summary>Asks for a config file and saves to it; false when the user backs out.</summary>
+        private bool SaveAsCommand()
+        {
+            var saveFileDialog = new SaveFileDialog
+            {
+                FileName = _configFileName,
+                DefaultExt = "xml",
+                Filter = "Config files|*.xml|All Files|*.*",
+                RestoreDirectory = true
+            };
+            if (saveFileDialog.ShowDialog() != DialogResult.OK)
+                return false;
+            _configFileName = saveFileDialog.FileName;
+            _formFileName = Path.GetFileName(_configFileName);
+            _hasConfigFileName = true;
+            SaveButton.Enabled = true;
+            SaveConfig();
+            return true;
+        }
+
+        private void OpenButton_Click(object sender, EventArgs e)
+        {
+            if (OfferToSaveIfDirty(true)) return;
+            var fileName = GetFileToOpen("Config files|*.xml|All Files|*.*");
+            if (fileName == null) return;
+            try
+            {
+                using (var reader = new StreamReader(fileName))
+                    _cfg = (RDCfg)new XmlSerializer(typeof(RDCfg)).Deserialize(reader);
+            }
+            catch (InvalidOperationException ex)
+            {
+                ReportMessage("Could not read the config file: " + ex.Message);
+                return;
+            }
+            _configFileName = fileName;
+            _formFileName = Path.GetFileName(fileName);
+            _hasConfigFileName = true;
+            SaveButton.Enabled = true;
+            InitConfigControls(_cfg);
+            ConfigChanged(false);
+        }
+
+        private void SaveButton_Click(object sender, EventArgs e)
+        {
+            if (_hasConfigFileName)
+                SaveConfig();
+            else
+                SaveAsCommand();
+        }
+
+        private void SaveAsButton_Click(object sender, EventArgs e)
+        {
+            SaveAsCommand();
+        }
+
+        private void GetButton_Click(object sender, EventArgs e)
+        {
+            if (OfferToSaveIfDirty(true)) return;
+            RDCfg cfg;
+            try
+            {
+                cfg = _connection.Call<RDCfg>(RDEnv.RDRPC.GETCFG, null);
+            }
+            catch (Exception ex)
+            {
+                ReportMessage(ex.Message);
+                return;
+            }
+            _realTimeCfg = cfg;
+            GetConfigCommand(cfg);
+        }
+
+        /// <summary>Sends the configuration of the Config tab to the logger.</summary>
+        private void SetButton_Click(object sender, EventArgs e)
+        {
+            var cfg = ConfigFromControls();
+            try
+            {
+                _connection.Command(RDEnv.RDRPC.SETCFG, cfg);
+            }
+            catch (Exception ex)
+            {
+                ReportMessage(ex.Message);
+                return;
+            }
+            _realTimeCfg = cfg;
+            _hasThisLoggerConfig = true;
+            ReportMessage("The config has been sent to the logger.");
         }
 
         protected override void Dispose(bool disposing)

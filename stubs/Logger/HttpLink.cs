@@ -17,13 +17,13 @@ namespace LoggerStandIn
     }
 
     /// <summary>
-    /// One listening port. Each connection carries requests one after another: a network client may
+    /// One listening port: the web tool's GETs and the desktop program's POSTs. Each connection carries requests one after another: a network client may
     /// close it after an answer, the serial line (one socat connection) stays open for good.
     /// </summary>
     public static class HttpLink
     {
         /// <param name="credentials">"user:password" for Basic authentication, or null for none.</param>
-        public static void Listen(IPAddress address, int port, string credentials, WebTool handler)
+        public static void Listen(IPAddress address, int port, string credentials, WebTool web, LoggerDevice device)
         {
             var listener = new TcpListener(address, port);
             listener.Start();
@@ -32,13 +32,13 @@ namespace LoggerStandIn
                 while (true)
                 {
                     var client = listener.AcceptTcpClient();
-                    new Thread(() => Serve(client, credentials, handler)) { IsBackground = true }.Start();
+                    new Thread(() => Serve(client, credentials, web, device)) { IsBackground = true }.Start();
                 }
             }) { IsBackground = true };
             thread.Start();
         }
 
-        private static void Serve(TcpClient client, string credentials, WebTool handler)
+        private static void Serve(TcpClient client, string credentials, WebTool web, LoggerDevice device)
         {
             using (client)
             {
@@ -51,8 +51,17 @@ namespace LoggerStandIn
                         if (credentials != null && !Authorised(request, credentials))
                             WriteResponse(stream, 401, "Unauthorized", "text/plain", Encoding.ASCII.GetBytes("Authentication required"),
                                 "WWW-Authenticate: Basic realm=\"logger\"\r\n");
+                        else if (request.Method == "POST" && request.Path == "/rpc")
+                            device.Rpc(request, stream);
+                        else if (request.Method == "POST" && request.Path == "/stream")
+                            device.Stream(stream, client);
                         else
-                            handler.Handle(request, stream);
+                            web.Handle(request, stream);
+                        // A reboot or a restart of the logger's comms ends a network connection
+                        // after its answer; the serial line (the port without authentication) is the
+                        // wire and stays.
+                        if (LoggerDevice.TakeLinkDropped() && credentials != null)
+                            break;
                         string connection;
                         if (request.Headers.TryGetValue("Connection", out connection) &&
                             connection.Equals("close", StringComparison.OrdinalIgnoreCase))

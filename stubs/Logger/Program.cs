@@ -27,9 +27,10 @@ namespace LoggerStandIn
             }
 
             var web = new WebTool(settings["firmware"]);
+            var device = new LoggerDevice();
             var address = IPAddress.Parse(settings["address"]);
-            HttpLink.Listen(address, int.Parse(settings["port"]), settings["user"] + ":" + settings["password"], web);
-            HttpLink.Listen(IPAddress.Loopback, int.Parse(settings["serial-port"]), null, web);
+            HttpLink.Listen(address, int.Parse(settings["port"]), settings["user"] + ":" + settings["password"], web, device);
+            HttpLink.Listen(IPAddress.Loopback, int.Parse(settings["serial-port"]), null, web, device);
             Console.WriteLine("Logger stand-in: network port {0}, serial-line port {1}, firmware {2}",
                 settings["port"], settings["serial-port"], settings["firmware"]);
             Thread.Sleep(Timeout.Infinite);

@@ -31,8 +31,6 @@ namespace dPanel.Tests
             _form.Dispose();
         }
 
-        private static readonly string[] NoDesktop = { "Web Browser support is not available for this logger: Unable to launch dPanel, please try manually from the start menu. Reported error is 'Cannot find the specified file'." };
-
         private static EntryForm Start()
         {
             var form = new EntryForm();
@@ -109,17 +107,18 @@ namespace dPanel.Tests
         public void L3_NoWebToolStartsTheDesktopProgram(string firmware, string message)
         {
             _logger.Web.Firmware = firmware;
-            var boxes = ClickIpConnect(LoggerFixture.RemoteAddress);
+            var started = Desktop.Launched(() => Assert.Empty(ClickIpConnect(LoggerFixture.RemoteAddress)));
             Assert.Contains(message, _progress);
-            Assert.Equal(NoDesktop, boxes);
-            Assert.Equal("Failed to launch dPanel.", Label("progressLabel").Text);
+            Assert.Equal("ip " + LoggerFixture.RemoteAddress + " LOGGER_USER LOGGER_PASSWORD", started);
+            Assert.Equal("dPanel Launched.", Label("progressLabel").Text);
         }
 
         [Fact]
         public void L3_NothingListeningIsClassifiedAsUnknown()
         {
-            Assert.Equal(NoDesktop, ClickIpConnect("127.0.0.3"));
+            var started = Desktop.Launched(() => ClickIpConnect("127.0.0.99"));
             Assert.Contains("Unknown failure.", _progress);
+            Assert.Equal("ip 127.0.0.99 LOGGER_USER LOGGER_PASSWORD", started);
         }
 
         [Fact]
@@ -136,15 +135,17 @@ namespace dPanel.Tests
         public void L4_OldFirmwareStopsTheBridgeAndStartsTheDesktopOnThePort()
         {
             _logger.Web.Firmware = "old";
-            Assert.Equal(NoDesktop, Ui.AnswerBoxes(() => Ui.Get<Button>(_form, "connectLocalButton").PerformClick()));
+            var started = Desktop.Launched(() => Assert.Empty(Ui.AnswerBoxes(() => Ui.Get<Button>(_form, "connectLocalButton").PerformClick())));
             Assert.Contains("Logger firmware too old.", _progress);
             Assert.Contains("Stopped", _counters);
+            Assert.Equal("serial " + LoggerFixture.SerialLink, started);
         }
 
         [Fact]
         public void L4_PortThatCannotOpenFails()
         {
-            PortList.Items.Add(new FriendlySerialPortNames.COMPortInfo("/dev/ttyUSB-GONE", "gone"));
+            // The launcher's own COMPortInfo (the desktop program compiles the same class).
+            PortList.Items.Add(Activator.CreateInstance(typeof(EntryForm).Assembly.GetType("dPanel.FriendlySerialPortNames+COMPortInfo"), "/dev/ttyUSB-GONE", "gone"));
             PortList.SelectedIndex = PortList.Items.Count - 1;
             var boxes = Ui.AnswerBoxes(() => Ui.Get<Button>(_form, "connectLocalButton").PerformClick());
             Assert.Equal(2, boxes.Count);

@@ -19,14 +19,15 @@ namespace dPanel.Tests
         public const string RemoteAddress = "127.0.0.2";
         public const string Credentials = "LOGGER_USER:LOGGER_PASSWORD";
         public readonly WebTool Web = new WebTool("current");
+        public readonly LoggerDevice Device = new LoggerDevice();
         private readonly Process _socat;
 
         public LoggerFixture()
         {
-            HttpLink.Listen(IPAddress.Loopback, 8080, Credentials, Web);
+            HttpLink.Listen(IPAddress.Loopback, 8080, Credentials, Web, Device);
             // A second address of this machine, for the launcher's path to a remote logger.
-            HttpLink.Listen(IPAddress.Parse(RemoteAddress), 8080, Credentials, Web);
-            HttpLink.Listen(IPAddress.Loopback, SerialLinePort, null, Web);
+            HttpLink.Listen(IPAddress.Parse(RemoteAddress), 8080, Credentials, Web, Device);
+            HttpLink.Listen(IPAddress.Loopback, SerialLinePort, null, Web, Device);
             _socat = StartSerialLine(SerialLink, SerialLinePort);
         }
 

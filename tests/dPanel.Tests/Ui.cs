@@ -48,8 +48,9 @@ namespace dPanel.Tests
         /// <summary>
         /// Runs the action while a timer answers every modal box that it opens with the given result
         /// (MessageBox, or one of the program's own dialogs), and returns "caption: text" of each box.
+        /// A form of type leaveAlone (a progress dialog, which closes itself) is only shown to onDialog.
         /// </summary>
-        public static List<string> AnswerBoxes(Action action, DialogResult answer = DialogResult.OK, Action<Form> onDialog = null)
+        public static List<string> AnswerBoxes(Action action, DialogResult answer = DialogResult.OK, Action<Form> onDialog = null, Type leaveAlone = null)
         {
             var seen = new List<string>();
             var before = Application.OpenForms.Cast<Form>().ToList();
@@ -58,6 +59,12 @@ namespace dPanel.Tests
             {
                 foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !before.Contains(f)).ToList())
                 {
+                    if (form.GetType() == leaveAlone)
+                    {
+                        before.Add(form);
+                        if (onDialog != null) onDialog(form);
+                        continue;
+                    }
                     var text = form.GetType().GetField("msgbox_text", Any);
                     seen.Add(form.Text + ": " + (text != null ? text.GetValue(form) : ""));
                     if (onDialog != null) onDialog(form);
