@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using TxlProtoBuf.Configuration;
@@ -193,12 +196,35 @@ namespace dPanel.UI
         private DataTable _capTable;
         private DataTable _ebiTrackUnitTable;
         private DataTable _ebiTrackAocTable;
+        private ToolTip _analogGridToolTip;
 
-        /// <summary>Fills the Config tab with the default configuration.</summary>
+        /// <summary>
+        /// Fills the Config tab with the default configuration. Mono's DataGridView neither raises
+        /// CellToolTipTextNeeded nor shows a cell's tool tip, so there the analogue grid's tool tips
+        /// are shown by AnalogGridView_CellMouseEnter.
+        /// </summary>
         private void InitConfigControls()
         {
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                _analogGridToolTip = new ToolTip(components);
+                AnalogGridView.CellMouseEnter += AnalogGridView_CellMouseEnter;
+                AnalogGridView.CellMouseLeave += (sender, e) => _analogGridToolTip.Hide(AnalogGridView);
+            }
             _cfg = DefaultConfigurationCreator.CreateDefaultConfig();
             InitConfigControls(_cfg);
+        }
+
+        /// <summary>Shows below the cell the tool tip that AnalogGridView_CellToolTipTextNeeded gives for it (Mono only).</summary>
+        private void AnalogGridView_CellMouseEnter(object sender, DataGridViewCellEventArgs e)
+        {
+            // Mono's event arguments have only an internal constructor: text, row, column.
+            var args = (DataGridViewCellToolTipTextNeededEventArgs)Activator.CreateInstance(typeof(DataGridViewCellToolTipTextNeededEventArgs),
+                BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { string.Empty, e.RowIndex, e.ColumnIndex }, null);
+            AnalogGridView_CellToolTipTextNeeded(sender, args);
+            if (string.IsNullOrEmpty(args.ToolTipText)) return;
+            var cell = AnalogGridView.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
+            _analogGridToolTip.Show(args.ToolTipText, AnalogGridView, cell.Left, cell.Bottom);
         }
 
         private void InitConfigControls(RDCfg cfg)
@@ -211,6 +237,18 @@ namespace dPanel.UI
             EbiTrackUnitGridView.DataSource = _ebiTrackUnitTable;
             EbiTrackAcquireOnChangeParametersGridView.DataSource = _ebiTrackAocTable;
             GeneralTreeView.NotifySelectedEvent = GeneralTreeView_DropDownListSelectedChanged;
+            // The grid will not hide the row at its currency-manager position, so the position is put
+            // on the first row that ArrangeCapturesGridView leaves shown: an enabled capture that no
+            // later enabled capture names as its pair.
+            var captures = cfg.capCfg != null ? cfg.capCfg.cap : new List<RDCapture>();
+            for (var r = 0; r < captures.Count; r++)
+            {
+                if (captures[r].enable && !captures.Skip(r + 1).Any(c => c.enable && c.pair == r))
+                {
+                    CapturesGridView.BindingContext[_capTable].Position = r;
+                    break;
+                }
+            }
             ArrangeCapturesGridView();
         }
 

@@ -165,7 +165,7 @@ namespace LoggerStandIn
 
         /// <summary>
         /// The capture c triggered at t, or null when t is not its start edge or it is not complete.
-        /// Every fifth capture of each capture is invalid (direction 2).
+        /// Every fifth event of a capture is invalid (direction 2).
         /// </summary>
         private RDCapEvt CaptureAt(int c, ulong t, bool withSamples)
         {
@@ -202,13 +202,30 @@ namespace LoggerStandIn
             return EbiTrackConnected(unit) ? unit : -1;
         }
 
-        private IEnumerable<ulong> EbiTrackLogTimes(int unit, ulong start, ulong end)
+        /// <summary>
+        /// When a unit logs these values: it reads them each second and logs them when one has moved
+        /// more than its acquire-on-change threshold, or its log interval has passed, since the last
+        /// log; the range's first reading is always logged.
+        /// </summary>
+        private IEnumerable<ulong> EbiTrackLogTimes(int unit, uint[] ids, ulong start, ulong end)
         {
             var interval = Config.ebiCfg.ebt[unit].logInterval;
-            return Times(start, end, (interval == 0 ? 60 : interval) * Second);
+            var intervalMs = (interval == 0 ? 60 : interval) * Second;
+            var thresholds = ids.Select(id => Config.ebiCfg.aoc.Where(a => a.dbId == id).Select(a => a.thresh).DefaultIfEmpty(float.MaxValue).First()).ToArray();
+            float[] last = null;
+            ulong lastTime = 0;
+            foreach (var t in Times(start, end, Second))
+            {
+                var values = ids.Select(id => EbiTrack(unit, id, t)).ToArray();
+                if (last != null && t - lastTime < intervalMs && !values.Where((v, i) => Math.Abs(v - last[i]) > thresholds[i]).Any())
+                    continue;
+                last = values;
+                lastTime = t;
+                yield return t;
+            }
         }
 
-        /// <summary>Temperature (1), Vpsu (2) or side-band current (31), every log interval of the unit.</summary>
+        /// <summary>Temperature (1), Vpsu (2) or side-band current (31).</summary>
         private RDAnaEvts EbiTrackAnalogueEvents(uint channel, ulong start, ulong end)
         {
             var id = channel & 0xFF;
@@ -217,7 +234,7 @@ namespace LoggerStandIn
             var events = new RDAnaEvts();
             var unit = FittedUnit(channel);
             if (unit < 0) return events;
-            foreach (var t in EbiTrackLogTimes(unit, start, end))
+            foreach (var t in EbiTrackLogTimes(unit, new[] { id }, start, end))
                 events.evts.Add(new RDAnaEvt { tim = t, chNo = channel, val = EbiTrack(unit, id, t) });
             return events;
         }
@@ -231,7 +248,7 @@ namespace LoggerStandIn
             var events = new RDAnaPrEvts();
             var unit = FittedUnit(channel);
             if (unit < 0) return events;
-            foreach (var t in EbiTrackLogTimes(unit, start, end))
+            foreach (var t in EbiTrackLogTimes(unit, new[] { id, id + 1 }, start, end))
                 events.evts.Add(new RDAnaPrEvt { tim = t, val1 = EbiTrack(unit, id, t), val2 = EbiTrack(unit, id + 1, t) });
             return events;
         }

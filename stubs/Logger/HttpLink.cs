@@ -17,8 +17,9 @@ namespace LoggerStandIn
     }
 
     /// <summary>
-    /// One listening port: the web tool's GETs and the desktop program's POSTs. Each connection carries requests one after another: a network client may
-    /// close it after an answer, the serial line (one socat connection) stays open for good.
+    /// One listening port: the web tool's GETs and the desktop program's POSTs. Each connection
+    /// carries requests one after another: a network client may close it after an answer, the
+    /// serial line (one socat connection) stays open for good.
     /// </summary>
     public static class HttpLink
     {

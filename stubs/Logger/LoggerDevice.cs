@@ -26,7 +26,8 @@ namespace LoggerStandIn
             StoreStart = Now - 7 * 24 * 3600 * 1000ul;
         }
 
-        public RDCfg Config { get; private set; }
+        /// <summary>The config that GETCFG answers and SETCFG replaces.</summary>
+        public RDCfg Config { get; set; }
 
         /// <summary>The logger's clock, in JavaTime milliseconds.</summary>
         public ulong Now

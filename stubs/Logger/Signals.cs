@@ -61,6 +61,12 @@ namespace LoggerStandIn
             }
         }
 
+        /// <summary>An EBI Track unit's internal error flag: raised for a minute every half hour, as History logs it.</summary>
+        public static bool EbiTrackInternalError(ulong t)
+        {
+            return t % (EbiTrackInternalErrorEveryMs) < EbiTrackInternalErrorForMs;
+        }
+
         /// <summary>An EBI Track unit is connected when it is fitted (its key number is not 0).</summary>
         public bool EbiTrackConnected(int unit)
         {

@@ -77,7 +77,7 @@ namespace LoggerStandIn
                             foreach (var id in EbiTrackValueIds)
                                 records.AddRange(Record((ushort)(channel | id), BitConverter.GetBytes(EbiTrack(unit, id, t))));
                             records.AddRange(Record(channel, BitConverter.GetBytes(1u)));
-                            records.AddRange(Record((ushort)(channel | 32), BitConverter.GetBytes(0u)));
+                            records.AddRange(Record((ushort)(channel | 32), BitConverter.GetBytes(EbiTrackInternalError(t) ? 1u : 0u)));
                         }
                         WriteMessage(stream, new RDEnv { rpc = RDEnv.RDRPC.SENDSTAT, payload = ToBytes(Status()) });
                         lastStatus = t;

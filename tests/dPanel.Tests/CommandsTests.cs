@@ -84,39 +84,9 @@ namespace dPanel.Tests
             ConnectTcp();
         }
 
-        /// <summary>
-        /// Clicks the button, answering every box with answer; "caption: text" of each box. As a mouse
-        /// click does, it first moves the focus to the button, which hands an edited value to its binding.
-        /// </summary>
         private List<string> Click(string name, DialogResult answer = DialogResult.OK, Action<Form> onDialog = null)
         {
-            var button = Ui.Get<Button>(_form, name);
-            _form.ActiveControl = button;
-            return Ui.AnswerBoxes(button.PerformClick, answer, onDialog);
-        }
-
-        /// <summary>Types the path into Mono's file dialog and clicks its Open button; other boxes are left alone.</summary>
-        private static Action<Form> ChooseFile(string path)
-        {
-            return dialog =>
-            {
-                var controls = AllControls(dialog).ToList();
-                var fileName = controls.OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
-                var open = controls.OfType<Button>().FirstOrDefault(b => b.Text == "Open");
-                if (fileName == null || open == null) return;
-                fileName.Text = path;
-                open.PerformClick();
-            };
-        }
-
-        private static IEnumerable<Control> AllControls(Control parent)
-        {
-            foreach (Control control in parent.Controls)
-            {
-                yield return control;
-                foreach (var child in AllControls(control))
-                    yield return child;
-            }
+            return Ui.Click(_form, name, answer, onDialog);
         }
 
         [Fact]
@@ -208,7 +178,7 @@ namespace dPanel.Tests
             {
                 ConnectTcp();
                 Assert.Equal(_firmwareMaster + "-" + _firmwareSlave, LabelText("FirmwareActiveLabel"));
-                Assert.Single(Click("FirmwareSelectButton", DialogResult.OK, ChooseFile(package)));
+                Assert.Single(Click("FirmwareSelectButton", DialogResult.OK, Ui.ChooseFile(package)));
                 Assert.Equal("sa380-217-106.fwp", LabelText("FirmwareFilenameLabel"));
                 Assert.Equal("Package version 217-106", LabelText("FirmwareFileLabel"));
                 Assert.True(Ui.Get<Button>(_form, "UpgradeButton").Enabled);
@@ -218,7 +188,7 @@ namespace dPanel.Tests
                 ReconnectTcp();
                 Assert.Equal("217-106", LabelText("FirmwareActiveLabel"));
 
-                var boxes = Click("FirmwareSelectButton", DialogResult.OK, ChooseFile(notPackage));
+                var boxes = Click("FirmwareSelectButton", DialogResult.OK, Ui.ChooseFile(notPackage));
                 Assert.StartsWith("dPanel: notes.fwp is not a firmware package", boxes.Last());
                 Assert.Equal("", LabelText("FirmwareFilenameLabel"));
                 Assert.Equal("", LabelText("FirmwareFileLabel"));

@@ -27,10 +27,13 @@ namespace dPanel.Tests
             form.Dispose();
         }
 
-        /// <summary>Clicks Connect, answering the authentication dialog with these; the boxes it showed.</summary>
-        public static List<string> Connect(Form1 form, string username, string password)
+        /// <summary>
+        /// Clicks Connect, filling the authentication dialog with these and answering each box with
+        /// answerOf (by its "caption: text"; OK when not given); the boxes it showed.
+        /// </summary>
+        public static List<string> Connect(Form1 form, string username, string password, Func<string, DialogResult> answerOf = null)
         {
-            return Ui.AnswerBoxes(() => Ui.Get<ToolStripButton>(form, "ConnectButton").PerformClick(), DialogResult.OK, dialog =>
+            return Ui.AnswerBoxes(() => Ui.Get<ToolStripButton>(form, "ConnectButton").PerformClick(), answerOf ?? (box => DialogResult.OK), dialog =>
             {
                 var authentication = dialog as AuthenticationDialog;
                 if (authentication == null) return;

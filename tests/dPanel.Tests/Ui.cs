@@ -52,6 +52,12 @@ namespace dPanel.Tests
         /// </summary>
         public static List<string> AnswerBoxes(Action action, DialogResult answer = DialogResult.OK, Action<Form> onDialog = null, Type leaveAlone = null)
         {
+            return AnswerBoxes(action, box => answer, onDialog, leaveAlone);
+        }
+
+        /// <summary>As above, answering each box with what answerOf gives for its "caption: text".</summary>
+        public static List<string> AnswerBoxes(Action action, Func<string, DialogResult> answerOf, Action<Form> onDialog = null, Type leaveAlone = null)
+        {
             var seen = new List<string>();
             var before = Application.OpenForms.Cast<Form>().ToList();
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
@@ -68,7 +74,7 @@ namespace dPanel.Tests
                     var text = form.GetType().GetField("msgbox_text", Any);
                     seen.Add(form.Text + ": " + (text != null ? text.GetValue(form) : ""));
                     if (onDialog != null) onDialog(form);
-                    form.DialogResult = answer;
+                    form.DialogResult = answerOf(seen.Last());
                     form.Close();
                 }
             };
@@ -83,6 +89,46 @@ namespace dPanel.Tests
                 timer.Dispose();
             }
             return seen;
+        }
+
+        /// <summary>
+        /// Clicks the form's button, answering every box with answer; "caption: text" of each box. As a
+        /// mouse click does, it first moves the focus to the button, which hands an edited value to its binding.
+        /// </summary>
+        public static List<string> Click(Form form, string button, DialogResult answer = DialogResult.OK, Action<Form> onDialog = null)
+        {
+            var control = Get<Button>(form, button);
+            form.ActiveControl = control;
+            return AnswerBoxes(control.PerformClick, answer, onDialog);
+        }
+
+        /// <summary>Types the path into Mono's file dialog and clicks its Open or Save button; other boxes are left alone.</summary>
+        public static Action<Form> ChooseFile(string path)
+        {
+            return dialog =>
+            {
+                var fileName = FileNameBox(dialog);
+                var accept = AllControls(dialog).OfType<Button>().FirstOrDefault(b => b.Text == "Open" || b.Text == "Save");
+                if (fileName == null || accept == null) return;
+                fileName.Text = path;
+                accept.PerformClick();
+            };
+        }
+
+        /// <summary>The file name box of Mono's file dialog; null for another form.</summary>
+        public static ComboBox FileNameBox(Form dialog)
+        {
+            return AllControls(dialog).OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
+        }
+
+        public static IEnumerable<Control> AllControls(Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                yield return control;
+                foreach (var child in AllControls(control))
+                    yield return child;
+            }
         }
     }
 }

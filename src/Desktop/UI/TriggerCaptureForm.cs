@@ -8,7 +8,8 @@ namespace dPanel.UI
 {
     /// <summary>
     /// Edits one capture of a configuration: call DataSet, then ShowDialog. The capture is changed
-    /// in place, or a new one appended, only when the dialog closes with OK.
+    /// in place, or a new one appended, only when the dialog closes with OK; so are the pairs of
+    /// its former and new partners.
     /// </summary>
     public class TriggerCaptureForm : Form
     {
@@ -170,15 +171,19 @@ namespace dPanel.UI
             _dirComboBox.Items.Add(new Choice(1, "RN (reverse to normal)"));
             SelectValue(_dirComboBox, capture.dir, "Direction " + capture.dir);
 
-            // A capture pairs with any other capture, or none.
+            // A capture pairs with any other capture, or none. Its partner is the capture it names
+            // or, when it names none, the capture that names it.
             _pairComboBox.Items.Clear();
             _pairComboBox.Items.Add(new Choice(NoPair, "None"));
+            var partner = capture.pair;
             for (var i = 0; i < _cfg.capCfg.cap.Count; i++)
             {
-                if (i != index)
-                    _pairComboBox.Items.Add(new Choice((uint)i, CaptureText(i)));
+                if (i == index) continue;
+                _pairComboBox.Items.Add(new Choice((uint)i, CaptureText(i)));
+                if (partner == NoPair && _cfg.capCfg.cap[i].pair == index)
+                    partner = (uint)i;
             }
-            SelectValue(_pairComboBox, capture.pair, "Capture " + capture.pair);
+            SelectValue(_pairComboBox, partner, "Capture " + partner);
 
             _chanComboBox.Items.Clear();
             if (_cfg.anaCfg != null)
@@ -227,15 +232,11 @@ namespace dPanel.UI
                 return;
             }
 
-            RDCapture capture;
-            if (_isNew)
-                capture = new RDCapture { id = (uint)_cfg.capCfg.cap.Count };
-            else
-                capture = _cfg.capCfg.cap[_captureComboBox.SelectedIndex];
+            var index = _isNew ? _cfg.capCfg.cap.Count : _captureComboBox.SelectedIndex;
+            var capture = _isNew ? new RDCapture { id = (uint)index } : _cfg.capCfg.cap[index];
             capture.name = _nameTextBox.Text;
             capture.enable = _enabledCheckBox.Checked;
             capture.dir = SelectedValue(_dirComboBox);
-            capture.pair = SelectedValue(_pairComboBox);
             capture.chan = SelectedValue(_chanComboBox);
             capture.offset = offset;
             capture.floor = floor;
@@ -244,8 +245,34 @@ namespace dPanel.UI
             capture.end = _end.Read(endLevel);
             if (_isNew)
                 _cfg.capCfg.cap.Add(capture);
+            Pair(index, SelectedValue(_pairComboBox));
 
             DialogResult = DialogResult.OK;
+        }
+
+        /// <summary>
+        /// Pairs the capture with the partner one way, as the default configuration does: the first
+        /// of the two names the second, which names none. (Form1 hides a capture that a later one
+        /// names, and the grid cannot hide the row at its currency position, which is the first row
+        /// once Form1 has refilled the captures.) Former partners of either are left unpaired; a
+        /// partner that is no capture is kept as it is.
+        /// </summary>
+        private void Pair(int index, uint partner)
+        {
+            var captures = _cfg.capCfg.cap;
+            var other = partner < captures.Count ? (int)partner : -1;
+            foreach (var capture in captures)
+            {
+                if (capture.pair == index || (other >= 0 && capture.pair == other))
+                    capture.pair = NoPair;
+            }
+            if (other < 0)
+            {
+                captures[index].pair = partner;
+                return;
+            }
+            captures[Math.Max(index, other)].pair = NoPair;
+            captures[Math.Min(index, other)].pair = (uint)Math.Max(index, other);
         }
 
         private void Reject(string message, Control control)

@@ -173,10 +173,11 @@ namespace dPanel.ViewModel.QueryResults
         public static DataTable CreateDataTable(RDCapEvt capture)
         {
             var table = new DataTable("CaptureSamples");
-            table.Columns.Add("Time", typeof(DateTime));
+            // The samples are 10 ms apart, so the time is shown to the millisecond.
+            table.Columns.Add("Time", typeof(string));
             table.Columns.Add("Value", typeof(float));
             for (var i = 0; i < capture.val.Count; i++)
-                table.Rows.Add(JavaTime.DateTimeFrom(SampleTime(capture, i)), capture.val[i]);
+                table.Rows.Add(JavaTime.DateTimeFrom(SampleTime(capture, i)).ToString("HH:mm:ss.fff"), capture.val[i]);
             return table;
         }
 
