@@ -122,8 +122,10 @@ namespace dPanel.Tests
                 && Enumerable.Range(0, 4).All(i => captures.GetItemChecked(i) == device.CaptureActive(device.Config.capCfg.cap[i], device.Now))), "inputs");
 
             ShowTab("CommandsTabPage");
-            Assert.True(Ui.PumpUntil(() => !connection.RealTimeStreaming.ThreadRunning && Status.StartsWith("Connected - ")));
-            Assert.True(connection.IsConnected);
+            // Leaving the tab closes the connection; the end of streaming connects again for commands.
+            Assert.True(Ui.PumpUntil(() => !connection.RealTimeStreaming.ThreadRunning && connection.IsConnected));
+            Assert.StartsWith("Connected - ", Status);
+            Assert.False(connection.IsStreaming);
             Ui.Get<ToolStripButton>(_form, "ConnectButton").PerformClick();
             Assert.Equal("Disconnected", Status);
         }
