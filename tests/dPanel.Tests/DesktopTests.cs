@@ -121,12 +121,23 @@ namespace dPanel.Tests
             Assert.True(Ui.PumpUntil(() => Enumerable.Range(0, 16).All(i => digital.GetItemChecked(i) == device.Digital(i, device.Now))
                 && Enumerable.Range(0, 4).All(i => captures.GetItemChecked(i) == device.CaptureActive(device.Config.capCfg.cap[i], device.Now))), "inputs");
 
+            var speed = Ui.Get<TrackBar>(_form, "trackBar1");
+            speed.Value = speed.Minimum;
+            Assert.Equal(speed.Maximum, Ui.Get<int>(_form, "_realTimeSmpTimeoutMs"));
+
             ShowTab("CommandsTabPage");
             // Leaving the tab closes the connection; the end of streaming connects again for commands.
             Assert.True(Ui.PumpUntil(() => !connection.RealTimeStreaming.ThreadRunning && connection.IsConnected));
             Assert.StartsWith("Connected - ", Status);
             Assert.False(connection.IsStreaming);
+
+            var statuses = new List<string>();
+            Ui.Get<ToolStripLabel>(_form, "ConnectionLabel").TextChanged += (s, e) => statuses.Add(Status);
+            ShowTab("RealTimeTabPage");
+            Assert.True(connection.IsStreaming);
+            Assert.True(Ui.PumpUntil(() => statuses.Contains("Streaming...") && Status.StartsWith("Connected - ")));
             Ui.Get<ToolStripButton>(_form, "ConnectButton").PerformClick();
+            Assert.True(Ui.PumpUntil(() => !connection.RealTimeStreaming.ThreadRunning));
             Assert.Equal("Disconnected", Status);
         }
     }
