@@ -1,9 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
+using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
+using System.Xml.Serialization;
 using dPanel.ProtoRPC;
 using dPanel.Utility;
 using dPanel.ViewModel;
@@ -196,7 +200,7 @@ namespace dPanel.UI
                 {
                     if (OfferGetConfigDialog())
                     {
-                        OfferToSaveIfDirty();
+                        if (OfferToSaveIfDirty()) return;
                         // we're not streaming so this state is ok
                         if (!GetConfigCommand(_realTimeCfg))
                         {

@@ -2,10 +2,14 @@ namespace dPanel.UI
 {
     using System;
     using System.Collections.Generic;
+    using System.Data;
     using System.Drawing;
+    using System.Drawing.Printing;
     using System.Linq;
+    using System.Management;
     using System.Windows.Forms;
     using System.Windows.Forms.DataVisualization.Charting;
+    using System.Xml.Linq;
     using dPanel.Utility;
     using dPanel.ViewModel.QueryResults;
     using TxlProtoBuf.GeneratedProtoBufCode;

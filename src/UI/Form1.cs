@@ -2,11 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
+using System.Diagnostics.CodeAnalysis;
 using System.IO;
+using System.IO.Ports;
 using System.Linq;
-using System.Reflection;
+using System.Management;
 using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
 using System.Xml.Serialization;
+using Microsoft.Win32;
+using ProtoBuf;
+using ProtoBuf.Meta;
+using TxlProtoBuf;
 using TxlProtoBuf.Configuration;
 using TxlProtoBuf.GeneratedProtoBufCode;
 using dPanel.ViewModel;
@@ -196,35 +203,12 @@ namespace dPanel.UI
         private DataTable _capTable;
         private DataTable _ebiTrackUnitTable;
         private DataTable _ebiTrackAocTable;
-        private ToolTip _analogGridToolTip;
 
-        /// <summary>
-        /// Fills the Config tab with the default configuration. Mono's DataGridView neither raises
-        /// CellToolTipTextNeeded nor shows a cell's tool tip, so there the analogue grid's tool tips
-        /// are shown by AnalogGridView_CellMouseEnter.
-        /// </summary>
+        /// <summary>Fills the Config tab with the default configuration.</summary>
         private void InitConfigControls()
         {
-            if (Type.GetType("Mono.Runtime") != null)
-            {
-                _analogGridToolTip = new ToolTip(components);
-                AnalogGridView.CellMouseEnter += AnalogGridView_CellMouseEnter;
-                AnalogGridView.CellMouseLeave += (sender, e) => _analogGridToolTip.Hide(AnalogGridView);
-            }
             _cfg = DefaultConfigurationCreator.CreateDefaultConfig();
             InitConfigControls(_cfg);
-        }
-
-        /// <summary>Shows below the cell the tool tip that AnalogGridView_CellToolTipTextNeeded gives for it (Mono only).</summary>
-        private void AnalogGridView_CellMouseEnter(object sender, DataGridViewCellEventArgs e)
-        {
-            // Mono's event arguments have only an internal constructor: text, row, column.
-            var args = (DataGridViewCellToolTipTextNeededEventArgs)Activator.CreateInstance(typeof(DataGridViewCellToolTipTextNeededEventArgs),
-                BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { string.Empty, e.RowIndex, e.ColumnIndex }, null);
-            AnalogGridView_CellToolTipTextNeeded(sender, args);
-            if (string.IsNullOrEmpty(args.ToolTipText)) return;
-            var cell = AnalogGridView.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
-            _analogGridToolTip.Show(args.ToolTipText, AnalogGridView, cell.Left, cell.Bottom);
         }
 
         private void InitConfigControls(RDCfg cfg)

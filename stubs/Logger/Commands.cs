@@ -1,3 +1,4 @@
+// Stand-in for the data logger (a device), see Program.cs: the calls that change its state.
 using System;
 using System.Text.RegularExpressions;
 using TxlProtoBuf.Configuration;
@@ -11,13 +12,6 @@ namespace LoggerStandIn
         // thread made it; HttpLink takes it after the answer.
         [ThreadStatic]
         private static bool _linkDropped;
-
-        /// <summary>How far the logger's clock is ahead of this machine's, in milliseconds (set by SETTIME).</summary>
-        public long ClockOffsetMs
-        {
-            get { return _clockOffsetMs; }
-            set { _clockOffsetMs = value; }
-        }
 
         /// <summary>True once after a call on this thread's connection dropped the link.</summary>
         public static bool TakeLinkDropped()

@@ -1,3 +1,4 @@
+// Stand-in for the data logger (a device), see Program.cs: the event store that historic queries read.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -21,9 +22,6 @@ namespace LoggerStandIn
         private const ulong EbiTrackInternalErrorEveryMs = Hour / 2;
         private const ulong EbiTrackInternalErrorForMs = 60 * Second;
         private static readonly uint[] EbiTrackErrorCodes = { 101, 204, 312, 415 };
-
-        /// <summary>System log lines that other calls add (besides the hourly status and the boot).</summary>
-        internal readonly List<RDSyslog> SyslogLines = new List<RDSyslog>();
 
         /// <summary>The historic queries, answered from the event store.</summary>
         private RDEnv History(RDEnv call)
@@ -124,7 +122,6 @@ namespace LoggerStandIn
                     35 + 2 * Math.Sin(t / 600000.0), 15 + 0.1 * Math.Sin(t / 60000.0))
             }).ToList();
             lines.Add(new RDSyslog { tim = BootTime, level = 5, msg = string.Format("Logger started, firmware {0}-{1}", FirmwareMaster, FirmwareSlave) });
-            lines.AddRange(SyslogLines);
             var answer = new RDSyslogs();
             answer.logs.AddRange(lines.Where(l => Stored(l.tim, start, end)).OrderBy(l => l.tim));
             return answer;

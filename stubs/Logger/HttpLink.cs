@@ -1,3 +1,4 @@
+// Stand-in for the data logger (a device), see Program.cs: HTTP over its network port and its serial line.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,3 +1,4 @@
+// Stand-in for the data logger (a device), see Program.cs: its state and its answers to the desktop program's calls.
 using System;
 using System.IO;
 using System.Net.Sockets;

@@ -1,3 +1,4 @@
+// Stand-in for the data logger (a device), see Program.cs: what its inputs read at a time.
 using System;
 using TxlProtoBuf.GeneratedProtoBufCode;
 

@@ -1,3 +1,4 @@
+// Stand-in for the data logger (a device), see Program.cs: its status.
 using System;
 using System.Linq;
 using TxlProtoBuf.GeneratedProtoBufCode;

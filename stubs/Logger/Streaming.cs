@@ -1,3 +1,4 @@
+// Stand-in for the data logger (a device), see Program.cs: real-time streaming.
 using System;
 using System.Collections.Generic;
 using System.IO;

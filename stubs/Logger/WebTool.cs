@@ -1,3 +1,4 @@
+// Stand-in for the data logger (a device), see Program.cs: the web tool.
 using System.IO;
 using System.Text;
 

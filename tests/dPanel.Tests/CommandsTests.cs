@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -38,7 +39,6 @@ namespace dPanel.Tests
         public void Dispose()
         {
             Desktop.Stop(_form);
-            _device.ClockOffsetMs = 0;
             _device.NtpSyncTime = 0;
             _device.QueueClearedTime = 0;
             _device.BootTime = _bootTime;
@@ -105,10 +105,11 @@ namespace dPanel.Tests
             Assert.StartsWith("Connected - " + picked.ToString("dd/MM/yyyy HH:mm"), Status);
 
             Assert.StartsWith("dPanel: The logger's time has been set to ", Click("SetTimeComputerButton").Single());
-            Assert.InRange(_device.ClockOffsetMs, -5000, 5000);
 
             Assert.Equal(new[] { "dPanel: The logger has been asked to synchronise its time with its NTP server." }, Click("SetTimeSyncButton"));
             ReconnectTcp();
+            var loggerTime = DateTime.ParseExact(Status.Substring("Connected - ".Length, 19), "dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
+            Assert.InRange((DateTime.Now - loggerTime).TotalSeconds, -5, 5);
             Assert.Equal("Synchronised", LabelText("NtpStateLabel"));
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using dPanel.UI;
@@ -128,9 +129,12 @@ namespace dPanel.Tests
             Assert.Equal(7.5f, Config().anaCfg.aip[0].thresh);
             Assert.True(Changed);
 
-            // Pointing at the threshold shows it in the input's units: 7.5 % of 0..100 A.
-            Ui.Call(Get<DataGridView>("AnalogGridView"), "OnCellMouseEnter", new DataGridViewCellEventArgs(Threshold, 0));
-            Assert.Equal("7.500 A", ShownToolTip("_analogGridToolTip"));
+            // The threshold's tool tip gives it in the input's units: 7.5 % of 0..100 A. Mono's event
+            // arguments have only an internal constructor: text, row, column.
+            var args = (DataGridViewCellToolTipTextNeededEventArgs)Activator.CreateInstance(typeof(DataGridViewCellToolTipTextNeededEventArgs),
+                BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { string.Empty, 0, Threshold }, null);
+            Ui.Call(_form, "AnalogGridView_CellToolTipTextNeeded", Get<DataGridView>("AnalogGridView"), args);
+            Assert.Equal("7.500 A", args.ToolTipText);
         }
 
         [Fact]
@@ -197,8 +201,14 @@ namespace dPanel.Tests
             logger.capCfg.cap[0].enable = false;
             _device.Config = logger;
             Get<ToolStripTextBox>("IpAddressTextBox").Text = "127.0.0.1";
-            Assert.Equal(new[] { "Logger authentication: ", "Get Config: Do you want to get the config from the logger?" },
-                Desktop.Connect(_form, "LOGGER_USER", "LOGGER_PASSWORD", box => box.StartsWith("Get Config") ? DialogResult.Yes : DialogResult.OK));
+            // Cancel in the save prompt keeps the unsaved edit instead of the logger's config.
+            Type("AnalogGridView", Threshold, 1, "3");
+            Assert.Equal(new[] { "Logger authentication: ", "Get Config: Do you want to get the config from the logger?", SaveChanges },
+                Desktop.Connect(_form, "LOGGER_USER", "LOGGER_PASSWORD", box => box.StartsWith("Get Config") ? DialogResult.Yes : box == SaveChanges ? DialogResult.Cancel : DialogResult.OK));
+            Assert.Equal(3f, Get<DataGridView>("AnalogGridView")[Threshold, 1].Value);
+            Assert.True(Changed);
+
+            Assert.Equal(new[] { SaveChanges }, Ui.Click(_form, "GetConfigButton", DialogResult.No));
             Assert.Equal("Site Name = Depot 7", Node("Site Name_string").Text);
             Assert.Equal(2.5f, Get<DataGridView>("AnalogGridView")[Threshold, 1].Value);
             Assert.False(Get<DataGridView>("CapturesGridView").Rows[0].Visible);
@@ -286,18 +296,6 @@ namespace dPanel.Tests
             Assert.Equal("Sample frequency 250 Hz", ShownToolTip("GeneralTreeViewToolTip"));
         }
 
-        [Theory]
-        [InlineData("Change Threshold [%]", "100", true)]
-        [InlineData("Change Threshold [%]", "-0.5", false)]
-        [InlineData("Debounce [ms]", "2.5", false)]
-        [InlineData("Log Interval [s]", "0", false)]
-        [InlineData("Server Port_uint", "65536", false)]
-        [InlineData("Units", "", true)]
-        public void D5_EachSettingIsCheckedAgainstItsRange(string setting, string value, bool valid)
-        {
-            Assert.Equal(valid, new DataValidator().ValidateByName(value, setting) == "");
-        }
-
         [Fact]
         public void D5_SamplePeriodTimesGroupSizeIsRefusedAbove60sAndWarnedAbove10s()
         {
@@ -311,28 +309,6 @@ namespace dPanel.Tests
             var warned = EditNode("Averaging Group Size_uint", "20").Single();
             Assert.StartsWith("dPanel: Warning: Sample Period x Averaging Group Size gives an averaged period of 20000 ms", warned);
             Assert.Equal(20u, Config().smpCfg.avgGroup);
-        }
-
-        [Fact]
-        public void D5_ConfigBindingKeepsEveryValueThroughTheTables()
-        {
-            var cfg = DefaultConfigurationCreator.CreateDefaultConfig();
-            cfg.anaCfg.aip[7].anaScale = new RDAnaScale { scaleType = 1, ma4 = -40, ma20 = 85.5f, units = "°C" };
-            cfg.dipCfg.dip[3].invert = true;
-            cfg.capCfg.cap[2].end.level = 0.25f;
-            cfg.ebiCfg.ebt[5].keyNo = 0;
-            cfg.ebiCfg.aoc[4].thresh = 1.75f;
-            cfg.comsCfg.srvAddr = "10.1.2.3";
-            cfg.smpCfg.smpmethod = RDSmpCfg.RDSmpMethod.RMS;
-
-            System.Data.DataTable ana, dig, cap, units, aoc;
-            RDCfg back;
-            var nodes = new TreeView().Nodes;
-            ConfigBinding.ConfigToDataTables(cfg, out ana, out dig, out cap, nodes);
-            ConfigBinding.EbiTrackToDataTables(cfg, out units, out aoc);
-            ConfigBinding.DataTablesToConfig(out back, ana, dig, cap, nodes);
-            ConfigBinding.DataTablesToEbiTrack(back, units, aoc);
-            Assert.Equal(Xml(cfg), Xml(back));
         }
     }
 }

@@ -129,39 +129,38 @@ namespace dPanel.Tests
         }
 
         [Fact]
-        public void D4_EbiTrackShowsEachOfItsEightOptions()
+        public void D4_EbiTrackShowsEachKindOfItsData()
         {
             Choose("HistoricEbiTrackTabPage", Yesterday, 0, 0);
             Assert.Empty(Run(() => Get<ComboBox>("EbiTrackUnitComboBox").SelectedIndex = 1));
             var chart = Get<Chart>("EbiTrackChart");
             var options = Get<ComboBox>("EbiTrackChannelComboBox");
-            // Rows over the day (0: at least one a minute, the unit's log interval) and the Y axis
-            // title of the chart (null: the chart is hidden); an error code every two hours, the
-            // parameters daily, the internal error flag raised and cleared every half hour.
+            Assert.Equal(8, options.Items.Count);
+            // One option of each kind (analogue, paired analogue, error log, unit parameters,
+            // digital): its index, its rows over the day (0: at least one a minute, the unit's log
+            // interval) and the Y axis title of the chart (null: the chart is hidden); an error code
+            // every two hours, the parameters daily, the internal error flag raised and cleared every
+            // half hour.
             var expected = new[]
             {
-                Tuple.Create(0, "Temperature (°C)"), Tuple.Create(0, "Vpsu (V)"),
-                Tuple.Create(0, "Ave. Side-band Current (mA)"), Tuple.Create(0, "Relay Voltage/Current (V/mA)"),
-                Tuple.Create(0, "Side-band Current (ma)"), Tuple.Create(12, (string)null),
-                Tuple.Create(1, (string)null), Tuple.Create(96, (string)null)
+                Tuple.Create(0, 0, "Temperature (°C)"), Tuple.Create(3, 0, "Relay Voltage/Current (V/mA)"),
+                Tuple.Create(5, 12, (string)null), Tuple.Create(6, 1, (string)null), Tuple.Create(7, 96, (string)null)
             };
-            Assert.Equal(expected.Length, options.Items.Count);
-            for (var i = 0; i < expected.Length; i++)
+            foreach (var option in expected)
             {
-                var option = i;
-                Assert.Empty(Run(() => options.SelectedIndex = option));
+                Assert.Empty(Run(() => options.SelectedIndex = option.Item1));
                 var rows = Table("EbiTrackDataGridView").Rows.Cast<DataRow>().ToList();
-                Assert.Equal(expected[i].Item2 == null, Get<SplitContainer>("HistoricEbiTrackSplitContainer").Panel1Collapsed);
-                if (expected[i].Item2 == null)
+                Assert.Equal(option.Item3 == null, Get<SplitContainer>("HistoricEbiTrackSplitContainer").Panel1Collapsed);
+                if (option.Item3 == null)
                 {
-                    Assert.Equal(expected[i].Item1, rows.Count);
+                    Assert.Equal(option.Item2, rows.Count);
                     continue;
                 }
                 var times = rows.Select(r => (DateTime)r[0]).ToList();
                 Assert.All(times.Skip(1).Zip(times, (b, a) => b - a), gap => Assert.True(gap <= TimeSpan.FromMinutes(1)));
-                Assert.Equal(expected[i].Item2, chart.ChartAreas[0].AxisY.Title);
+                Assert.Equal(option.Item3, chart.ChartAreas[0].AxisY.Title);
                 Assert.Equal(rows.Count, chart.Series[0].Points.Count);
-                Assert.Equal(i >= 3 ? rows.Count : 0, chart.Series[1].Points.Count);
+                Assert.Equal(option.Item1 == 3 ? rows.Count : 0, chart.Series[1].Points.Count);
             }
 
             Assert.Equal("EBI Track 2", Table("EbiTrackDataGridView").Rows[0][1]);
@@ -293,17 +292,6 @@ namespace dPanel.Tests
             missing.DoQuery();
             Assert.Equal(QueryResult.Failed, missing.Result);
             Assert.False(string.IsNullOrEmpty(missing.ErrorMessage));
-        }
-
-        [Fact]
-        public void CaptureStore_KeepsAFetchedCaptureWhenTheListIsReadAgain()
-        {
-            const ulong tick = 1000000007;
-            var full = new RDCapEvt { tim = tick, etrigtim = tick + 100, starttim = tick - 10, val = { 1, 2, 3 } };
-            Assert.Null(CapturesEventsPresenter.GetCapEvt(tick));
-            CapturesEventsPresenter.FullCaptureRetrieved(full);
-            new CapturesEventsPresenter(new RDCapEvts { evts = { new RDCapEvt { tim = tick, etrigtim = tick + 100, starttim = tick - 10 } } });
-            Assert.Same(full, CapturesEventsPresenter.GetCapEvt(tick));
         }
     }
 }

@@ -94,11 +94,10 @@ namespace dPanel.Tests
         [Fact]
         public void L3_WebToolLeadsToTheBrowser()
         {
-            // Mono 6.8 cannot open a URL with Process.Start; everything before that step is checked.
-            Assert.ThrowsAny<Exception>(() => ClickIpConnect("127.0.0.1"));
-            Assert.Contains("Testing for built-in configuration tool, visiting http://127.0.0.1:8080/version.txt", _progress);
-            Assert.Contains("Internal configuration tool available", _progress);
-            Assert.Equal("Launching web browser.", _progress.Last());
+            // The probe that comes before the browser step (Mono 6.8 cannot open a URL).
+            Assert.Equal("webSupported", Ui.Call(_form, "testBrowserSupported", LoggerFixture.RemoteAddress).ToString());
+            Assert.Contains("Testing for built-in configuration tool, visiting http://" + LoggerFixture.RemoteAddress + ":8080/version.txt", _progress);
+            Assert.Equal("Internal configuration tool available", _progress.Last());
         }
 
         [Theory]
@@ -124,7 +123,9 @@ namespace dPanel.Tests
         [Fact]
         public void L4_UsbBridgeCarriesTheProbe()
         {
-            Assert.ThrowsAny<Exception>(() => Ui.Get<Button>(_form, "connectLocalButton").PerformClick());
+            // The bridge and the probe through it, which come before the browser step.
+            Assert.Equal(true, Ui.Call(_form, "connectSerial"));
+            Assert.Equal("webSupported", Ui.Call(_form, "testBrowserSupported", "127.0.0.1").ToString());
             // The stand-in holds 8080, so the bridge takes the next free port.
             Assert.Contains("Testing for built-in configuration tool, visiting http://127.0.0.1:8081/version.txt", _progress);
             Assert.Contains("Internal configuration tool available", _progress);
