@@ -13,8 +13,6 @@ namespace dPanel
         public double Min;
         public double Max;
 
-        public Range() { }
-
         public Range(double min, double max)
         {
             Min = min;

@@ -44,7 +44,7 @@ namespace dPanel.UI
 
         public void UpdateProgress(object sender, ProgressChangedEventArgs e)
         {
-            _progressBar.Value = Math.Max(_progressBar.Minimum, Math.Min(_progressBar.Maximum, e.ProgressPercentage));
+            _progressBar.Value = e.ProgressPercentage;
         }
 
         public void RunCompleted(object sender, RunWorkerCompletedEventArgs e)

@@ -118,19 +118,7 @@ namespace dPanel.UI
             var channel = _channels[index];
             channel.Shown = true;
             var sample = new Sample(time.MilliSecondsSinceBaseDate, value);
-            var samples = channel.Samples;
-            if (samples.Count == 0 || samples[samples.Count - 1].TimeMs <= sample.TimeMs)
-            {
-                samples.Add(sample);
-            }
-            else
-            {
-                // A late sample goes in time order, after any of the same time.
-                var at = samples.Count - 1;
-                while (at > 0 && samples[at - 1].TimeMs > sample.TimeMs)
-                    at--;
-                samples.Insert(at, sample);
-            }
+            channel.Samples.Add(sample);
 
             if (!_hasNow || sample.TimeMs > _nowMs)
             {
@@ -143,7 +131,7 @@ namespace dPanel.UI
         /// <summary>Moves "now" on by the PC time elapsed, so the graphs scroll left.</summary>
         public void TimeMoved(double elapsedMilliseconds)
         {
-            if (!_hasNow || !(elapsedMilliseconds > 0) || double.IsInfinity(elapsedMilliseconds))
+            if (!_hasNow)
                 return;
             _nowMs += elapsedMilliseconds;
             foreach (var channel in _channels)
@@ -313,17 +301,11 @@ namespace dPanel.UI
         /// </summary>
         private void BuildStepLine(List<Sample> samples, Rectangle plot, float min, float max)
         {
-            // A sample that is not a number is left out; the value before it holds on.
             _points.Clear();
             var lastY = 0F;
             var i = 0;
             while (i < samples.Count)
             {
-                if (float.IsNaN(samples[i].Value))
-                {
-                    i++;
-                    continue;
-                }
                 var x = (float)Math.Round(XOf(samples[i].TimeMs, plot.Left, plot.Right));
                 var first = YOf(samples[i].Value, plot, min, max);
                 var low = first;
@@ -332,12 +314,9 @@ namespace dPanel.UI
                 i++;
                 while (i < samples.Count && (float)Math.Round(XOf(samples[i].TimeMs, plot.Left, plot.Right)) == x)
                 {
-                    if (!float.IsNaN(samples[i].Value))
-                    {
-                        last = YOf(samples[i].Value, plot, min, max);
-                        low = Math.Min(low, last);
-                        high = Math.Max(high, last);
-                    }
+                    last = YOf(samples[i].Value, plot, min, max);
+                    low = Math.Min(low, last);
+                    high = Math.Max(high, last);
                     i++;
                 }
 
@@ -350,8 +329,7 @@ namespace dPanel.UI
                 lastY = last;
             }
             // The steady value runs on to now.
-            if (_points.Count > 0)
-                AddPoint(plot.Right, lastY);
+            AddPoint(plot.Right, lastY);
         }
 
         private void AddPoint(float x, float y)
@@ -392,8 +370,6 @@ namespace dPanel.UI
             var high = double.MinValue;
             foreach (var sample in channel.Samples)
             {
-                if (float.IsNaN(sample.Value) || float.IsInfinity(sample.Value))
-                    continue;
                 low = Math.Min(low, sample.Value);
                 high = Math.Max(high, sample.Value);
             }

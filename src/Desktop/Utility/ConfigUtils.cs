@@ -62,18 +62,11 @@ namespace dPanel.Utility
         private static int[] GroupOfEachCapture(IList<RDCapture> captures)
         {
             var groups = Enumerable.Range(0, captures.Count).ToArray();
-            int Root(int index)
-            {
-                while (groups[index] != index)
-                    index = groups[index];
-                return index;
-            }
-
             for (var i = 0; i < captures.Count; i++)
             {
                 if (captures[i].pair >= captures.Count) continue;
-                var root = Root(i);
-                var pairRoot = Root((int)captures[i].pair);
+                var root = Root(groups, i);
+                var pairRoot = Root(groups, (int)captures[i].pair);
                 if (root < pairRoot)
                     groups[pairRoot] = root;
                 else
@@ -81,9 +74,16 @@ namespace dPanel.Utility
             }
             for (var i = 0; i < captures.Count; i++)
             {
-                groups[i] = Root(i);
+                groups[i] = Root(groups, i);
             }
             return groups;
+        }
+
+        private static int Root(int[] groups, int index)
+        {
+            while (groups[index] != index)
+                index = groups[index];
+            return index;
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Globalization;
 using dPanel.ProtoRPC;
 using TxlProtoBuf.GeneratedProtoBufCode;
@@ -11,31 +10,20 @@ namespace dPanel.ViewModel
     /// The Commands tab: each command is one call to the logger, whose outcome is reported to the
     /// user. The destructive ones ask first.
     /// </summary>
-    public class CommandsPresenter : INotifyPropertyChanged
+    public class CommandsPresenter
     {
         private const string TimeFormat = "dd/MM/yyyy HH:mm:ss";
         private readonly LoggerComs _connection;
         private readonly UserInteraction _userInteraction;
-        private DateTime _selectedDateTime = DateTime.Now;
 
         public CommandsPresenter(LoggerComs connection, UserInteraction userInteraction)
         {
             _connection = connection;
             _userInteraction = userInteraction;
+            SelectedDateTime = DateTime.Now;
         }
 
-        public event PropertyChangedEventHandler PropertyChanged;
-
-        public DateTime SelectedDateTime
-        {
-            get { return _selectedDateTime; }
-            set
-            {
-                _selectedDateTime = value;
-                var handler = PropertyChanged;
-                if (handler != null) handler(this, new PropertyChangedEventArgs("SelectedDateTime"));
-            }
-        }
+        public DateTime SelectedDateTime { get; set; }
 
         public void SetUserSelectedDateTime()
         {

@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -12,7 +11,7 @@ namespace dPanel.ViewModel
     /// The firmware box of the Commands tab: the user picks a firmware package, sees its version,
     /// and sends it to the logger.
     /// </summary>
-    public class FirmwareUpgradePresenter : INotifyPropertyChanged
+    public class FirmwareUpgradePresenter
     {
         private readonly LoggerComs _connection;
         private readonly UserInteraction _userInteraction;
@@ -27,8 +26,6 @@ namespace dPanel.ViewModel
             FirmwareFileName = string.Empty;
             FirmwarePackageVersion = string.Empty;
         }
-
-        public event PropertyChangedEventHandler PropertyChanged;
 
         // Mono's bindings to a plain object follow the <Property>Changed events, not PropertyChanged.
         public event EventHandler FirmwareFileNameChanged;
@@ -108,15 +105,13 @@ namespace dPanel.ViewModel
             FirmwareFileName = fileName;
             FirmwarePackageVersion = package == null ? string.Empty : "Package version " + package.version;
             CanUpgrade = package != null;
-            OnPropertyChanged("FirmwareFileName", FirmwareFileNameChanged);
-            OnPropertyChanged("FirmwarePackageVersion", FirmwarePackageVersionChanged);
-            OnPropertyChanged("CanUpgrade", CanUpgradeChanged);
+            OnPropertyChanged(FirmwareFileNameChanged);
+            OnPropertyChanged(FirmwarePackageVersionChanged);
+            OnPropertyChanged(CanUpgradeChanged);
         }
 
-        private void OnPropertyChanged(string name, EventHandler changed)
+        private void OnPropertyChanged(EventHandler changed)
         {
-            var handler = PropertyChanged;
-            if (handler != null) handler(this, new PropertyChangedEventArgs(name));
             if (changed != null) changed(this, EventArgs.Empty);
         }
     }

@@ -23,7 +23,6 @@ namespace dPanel.ViewModel.QueryResults
             table.Columns.Add("Time", typeof(DateTime));
             table.Columns.Add("Code", typeof(uint));
             table.Columns.Add("Occurred", typeof(DateTime));
-            if (events == null) return table;
             foreach (var e in events)
                 table.Rows.Add(e.Time, e.Code, e.Occurred);
             return table;

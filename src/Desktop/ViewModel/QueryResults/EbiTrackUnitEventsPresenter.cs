@@ -25,7 +25,6 @@ namespace dPanel.ViewModel.QueryResults
             table.Columns.Add("Serial No.", typeof(uint));
             table.Columns.Add("Firmware", typeof(uint));
             table.Columns.Add("Frequency (Hz)", typeof(uint));
-            if (events == null) return table;
             foreach (var e in events)
                 table.Rows.Add(e.Time, e.KeyNumber, e.SerialNumber, e.FirmwareVersion, e.Frequency);
             return table;

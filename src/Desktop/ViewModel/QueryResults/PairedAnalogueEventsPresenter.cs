@@ -24,7 +24,6 @@ namespace dPanel.ViewModel.QueryResults
             table.Columns.Add("Time", typeof(DateTime));
             table.Columns.Add(channelValue == 27 ? "Relay Voltage (V)" : "Upper Side-band Current (mA)", typeof(float));
             table.Columns.Add(channelValue == 27 ? "Relay Current (mA)" : "Lower Side-band Current (mA)", typeof(float));
-            if (events == null) return table;
             foreach (var e in events)
                 table.Rows.Add(e.Time, e.Value1, e.Value2);
             return table;
@@ -37,7 +36,6 @@ namespace dPanel.ViewModel.QueryResults
             var second = chart.Series[1].Points;
             first.Clear();
             second.Clear();
-            if (events == null) return;
             foreach (var e in events)
             {
                 var x = e.Time.ToOADate();
