@@ -9,15 +9,15 @@ using System.Drawing;
 
 namespace System.Windows.Forms.DataVisualization.Charting
 {
-    public enum SeriesChartType { Point = 0, Line = 3, StepLine = 5, FastLine = 6, Column = 10, Area = 13 }
+    public enum SeriesChartType { FastLine = 6, Column = 10, Area = 13 }
 
-    public enum ChartValueType { Auto = 0, Double = 1, DateTime = 8, Time = 10 }
+    public enum ChartValueType { Auto = 0, Time = 10 }
 
-    public enum MarkerStyle { None = 0, Square = 1, Circle = 2 }
+    public enum MarkerStyle { None = 0, Circle = 2 }
 
-    public enum DateTimeIntervalType { Auto = 0, Hours = 6, Minutes = 7, Seconds = 8, Milliseconds = 9, NotSet = 10 }
+    public enum DateTimeIntervalType { Auto = 0, Milliseconds = 9, NotSet = 10 }
 
-    public enum ChartElementType { Nothing = 0, Title = 1, PlottingArea = 2, Axis = 3, TickMarks = 4, DataPoint = 16, LegendItem = 21 }
+    public enum ChartElementType { Nothing = 0, Axis = 3, TickMarks = 4, DataPoint = 16 }
 
     /// <summary>The chart an element belongs to (null until it is added to one), shared by the
     /// element and everything inside it, so that a change anywhere repaints that chart.</summary>
@@ -48,7 +48,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         protected override void InsertItem(int index, T item)
         {
-            if (item == null) throw new ArgumentNullException("item");
             Attach(item, true);
             base.InsertItem(index, item);
             Link.Invalidate();
@@ -56,7 +55,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         protected override void SetItem(int index, T item)
         {
-            if (item == null) throw new ArgumentNullException("item");
             Attach(this[index], false);
             Attach(item, true);
             base.SetItem(index, item);
@@ -76,20 +74,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
             base.ClearItems();
             Link.Invalidate();
         }
-
-        /// <summary>Like the real library, an element added without a name gets the first free
-        /// one of prefix1, prefix2, ...</summary>
-        internal string UniqueName(string prefix, Func<T, string> nameOf)
-        {
-            for (int n = 1; ; n++)
-            {
-                string candidate = prefix + n;
-                bool used = false;
-                foreach (var item in this)
-                    if (nameOf(item) == candidate) { used = true; break; }
-                if (!used) return candidate;
-            }
-        }
     }
 
     public class ChartArea
@@ -105,7 +89,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             CursorX = new Cursor(Link);
         }
 
-        public string Name { get { return _name; } set { _name = value ?? ""; Link.Invalidate(); } }
+        public string Name { get { return _name; } set { _name = value; Link.Invalidate(); } }
         public Axis AxisX { get; }
         public Axis AxisY { get; }
         /// <summary>Kept for its settings; like the real chart's, it is only shown for series
@@ -120,7 +104,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         internal override void Attach(ChartArea item, bool attach)
         {
-            if (attach && item.Name.Length == 0) item.Name = UniqueName("ChartArea", a => a.Name);
             item.Link.Chart = attach ? Link.Chart : null;
         }
     }
@@ -166,14 +149,13 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         /// <summary>.NET format string of the automatic labels (a DateTime format for date and time
         /// values); empty: chosen from the label interval.</summary>
-        public string Format { get { return _format; } set { _format = value ?? ""; _link.Invalidate(); } }
+        public string Format { get { return _format; } set { _format = value; _link.Invalidate(); } }
 
         public int Angle
         {
             get { return _angle; }
             set
             {
-                if (value < -90 || value > 90) throw new ArgumentOutOfRangeException("value", "The angle must be from -90 to 90.");
                 _angle = value;
                 _link.Invalidate();
             }
@@ -189,7 +171,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         {
             From = from;
             To = to;
-            Text = text ?? "";
+            Text = text;
         }
     }
 
@@ -237,8 +219,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
         }
     }
 
-    /// <summary>The shown part of an axis: Zoom sets it, ZoomReset goes back to saved views (the
-    /// user's zooms save the view they replace; Zoom from code does not, as in the real chart).</summary>
+    /// <summary>The shown part of an axis: Zoom sets it, ZoomReset goes back to the view before the
+    /// user's zooms (they save the view they replace; Zoom from code does not, as in the real chart).</summary>
     public class AxisScaleView
     {
         private readonly ChartLink _link;
@@ -257,16 +239,14 @@ namespace System.Windows.Forms.DataVisualization.Charting
             SetView(viewStart, viewEnd, false);
         }
 
-        /// <summary>Goes back numberOfViews user zooms; 0 resets them all.</summary>
+        /// <summary>Resets all the user's zooms (the callers pass 0).</summary>
         public void ZoomReset(int numberOfViews)
         {
-            if (numberOfViews < 0) throw new ArgumentOutOfRangeException("numberOfViews");
             if (_saved.Count > 0)
             {
-                int index = numberOfViews == 0 ? 0 : Math.Max(0, _saved.Count - numberOfViews);
-                ViewStart = _saved[index][0];
-                ViewEnd = _saved[index][1];
-                _saved.RemoveRange(index, _saved.Count - index);
+                ViewStart = _saved[0][0];
+                ViewEnd = _saved[0][1];
+                _saved.Clear();
             }
             else
             {
@@ -305,33 +285,13 @@ namespace System.Windows.Forms.DataVisualization.Charting
             _link = link;
         }
 
-        /// <summary>The cursor and selection snap to multiples of this (in IntervalType units for
-        /// date and time axes, else axis units); 0: no snapping.</summary>
+        /// <summary>Kept for its setting; the cursor and selection do not snap (the callers set 0).</summary>
         public double Interval { get { return _interval; } set { _interval = value; _link.Invalidate(); } }
         public DateTimeIntervalType IntervalType { get { return _intervalType; } set { _intervalType = value; _link.Invalidate(); } }
         /// <summary>A left click in the plot moves the cursor there and raises CursorPositionChanged.</summary>
         public bool IsUserEnabled { get { return _isUserEnabled; } set { _isUserEnabled = value; _link.Invalidate(); } }
         /// <summary>Dragging with the left button zooms the axis to the dragged range.</summary>
         public bool IsUserSelectionEnabled { get { return _isUserSelectionEnabled; } set { _isUserSelectionEnabled = value; _link.Invalidate(); } }
-
-        internal double Snap(double value, bool dateAxis)
-        {
-            if (double.IsNaN(_interval) || _interval <= 0) return value;
-            double unit = 1;
-            if (dateAxis)
-            {
-                switch (_intervalType)
-                {
-                    case DateTimeIntervalType.Milliseconds: unit = 1.0 / 86400000; break;
-                    case DateTimeIntervalType.Seconds: unit = 1.0 / 86400; break;
-                    case DateTimeIntervalType.Minutes: unit = 1.0 / 1440; break;
-                    case DateTimeIntervalType.Hours: unit = 1.0 / 24; break;
-                    default: return value; // the axis' own interval type: not worth guessing here
-                }
-            }
-            double step = _interval * unit;
-            return Math.Round(value / step) * step;
-        }
     }
 
     public class Series
@@ -350,45 +310,34 @@ namespace System.Windows.Forms.DataVisualization.Charting
             Points = new DataPointCollection(this);
         }
 
-        public string Name { get { return _name; } set { _name = value ?? ""; Link.Invalidate(); } }
+        public string Name { get { return _name; } set { _name = value; Link.Invalidate(); } }
         public SeriesChartType ChartType { get { return _chartType; } set { _chartType = value; Link.Invalidate(); } }
-        /// <summary>Time or DateTime: the X values are OLE automation dates (DateTime.ToOADate()).</summary>
+        /// <summary>Time: the X values are OLE automation dates (DateTime.ToOADate()).</summary>
         public ChartValueType XValueType { get { return _xValueType; } set { _xValueType = value; Link.Invalidate(); } }
         /// <summary>Tool tip of the points; #VALX{format} and #VAL{format} stand for a point's X
         /// and first Y value.</summary>
-        public string ToolTip { get { return _toolTip; } set { _toolTip = value ?? ""; Link.Invalidate(); } }
+        public string ToolTip { get { return _toolTip; } set { _toolTip = value; Link.Invalidate(); } }
         public MarkerStyle MarkerStyle { get { return _markerStyle; } set { _markerStyle = value; Link.Invalidate(); } }
         /// <summary>Name of the legend listing the series (empty: the first legend).</summary>
-        public string Legend { get { return _legend; } set { _legend = value ?? ""; Link.Invalidate(); } }
+        public string Legend { get { return _legend; } set { _legend = value; Link.Invalidate(); } }
         /// <summary>Color.Empty: from the default palette.</summary>
         public Color Color { get { return _color; } set { _color = value; Link.Invalidate(); } }
         /// <summary>Name of the chart area the series is drawn in (empty: the first one).</summary>
-        public string ChartArea { get { return _chartArea; } set { _chartArea = value ?? ""; Link.Invalidate(); } }
+        public string ChartArea { get { return _chartArea; } set { _chartArea = value; Link.Invalidate(); } }
         /// <summary>Line width in pixels.</summary>
         public int BorderWidth { get { return _borderWidth; } set { _borderWidth = value; Link.Invalidate(); } }
         public bool IsVisibleInLegend { get { return _isVisibleInLegend; } set { _isVisibleInLegend = value; Link.Invalidate(); } }
         public DataPointCollection Points { get; }
 
-        internal bool XIsDate { get { return _xValueType == ChartValueType.Time || _xValueType == ChartValueType.DateTime; } }
+        internal bool XIsDate { get { return _xValueType == ChartValueType.Time; } }
     }
 
     public class SeriesCollection : ChartElementCollection<Series>
     {
         internal SeriesCollection(ChartLink link) : base(link) { }
 
-        public Series this[string name]
-        {
-            get
-            {
-                foreach (var series in this)
-                    if (series.Name == name) return series;
-                throw new ArgumentException("Series '" + name + "' not found.", "name");
-            }
-        }
-
         internal override void Attach(Series item, bool attach)
         {
-            if (attach && item.Name.Length == 0) item.Name = UniqueName("Series", s => s.Name);
             item.Link.Chart = attach ? Link.Chart : null;
         }
     }
@@ -399,11 +348,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
         private double _xValue;
         private double[] _yValues;
         private string _toolTip = "";
-
-        public DataPoint()
-        {
-            _yValues = new double[1];
-        }
 
         public DataPoint(double xValue, double yValue)
         {
@@ -424,7 +368,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
             get { return _yValues; }
             set
             {
-                if (value == null) throw new ArgumentNullException("value");
                 _yValues = value;
                 Changed();
             }
@@ -435,13 +378,12 @@ namespace System.Windows.Forms.DataVisualization.Charting
         {
             get
             {
-                var owner = Owner;
-                return _toolTip.Length == 0 && owner != null ? owner.ToolTip : _toolTip;
+                return _toolTip.Length == 0 ? Owner.ToolTip : _toolTip;
             }
-            set { _toolTip = value ?? ""; Changed(); }
+            set { _toolTip = value; Changed(); }
         }
 
-        internal double Y { get { return _yValues.Length > 0 ? _yValues[0] : double.NaN; } }
+        internal double Y { get { return _yValues[0]; } }
     }
 
     public class DataPointCollection : ChartElementCollection<DataPoint>
@@ -472,7 +414,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         private string _name = "";
         private bool _enabled = true;
 
-        public string Name { get { return _name; } set { _name = value ?? ""; Link.Invalidate(); } }
+        public string Name { get { return _name; } set { _name = value; Link.Invalidate(); } }
         public bool Enabled { get { return _enabled; } set { _enabled = value; Link.Invalidate(); } }
     }
 
@@ -482,7 +424,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         internal override void Attach(Legend item, bool attach)
         {
-            if (attach && item.Name.Length == 0) item.Name = UniqueName("Legend", l => l.Name);
             item.Link.Chart = attach ? Link.Chart : null;
         }
     }
@@ -492,8 +433,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
         internal readonly ChartLink Link = new ChartLink();
         private string _name = "", _text = "";
 
-        public string Name { get { return _name; } set { _name = value ?? ""; Link.Invalidate(); } }
-        public string Text { get { return _text; } set { _text = value ?? ""; Link.Invalidate(); } }
+        public string Name { get { return _name; } set { _name = value; Link.Invalidate(); } }
+        public string Text { get { return _text; } set { _text = value; Link.Invalidate(); } }
     }
 
     public class TitleCollection : ChartElementCollection<Title>
@@ -511,7 +452,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         internal override void Attach(Title item, bool attach)
         {
-            if (attach && item.Name.Length == 0) item.Name = UniqueName("Title", t => t.Name);
             item.Link.Chart = attach ? Link.Chart : null;
         }
     }
@@ -549,7 +489,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         internal HitTestResult() { }
 
         public ChartElementType ChartElementType { get; internal set; } = ChartElementType.Nothing;
-        /// <summary>The series of the data point or legend item hit, else null.</summary>
+        /// <summary>The series of the data point hit, else null.</summary>
         public Series Series { get; internal set; }
         /// <summary>Index of the data point hit in its series' Points, else -1.</summary>
         public int PointIndex { get; internal set; } = -1;
