@@ -560,6 +560,12 @@ namespace dPanel
                 {
                     Console.WriteLine(e.Message);
                 }
+                catch( System.IO.IOException e)
+                {
+                    // The serial device has gone (unplugged): end the bridge.
+                    Console.WriteLine(e.Message);
+                    Done = true;
+                }
                 catch( Exception e)
                 {
                     Console.WriteLine(e.Message);
@@ -625,7 +631,7 @@ namespace dPanel
         {
             // check if serial port thread is already running. this can happen when
             // a user clicks the connect buttons twice (USB voltage glitch etc).
-            if (oThread != null && oThread.ThreadState == System.Threading.ThreadState.Running)
+            if (oThread != null && oThread.IsAlive)
             {
                 Console.WriteLine("connectSerial thread is already running, return true");
                 return true;
@@ -780,7 +786,7 @@ namespace dPanel
                     url = getLoggerURL(IPAddress);
                     
                     setProgress(true, "Launching web browser.");
-                    System.Diagnostics.Process.Start(url);
+                    System.Diagnostics.Process.Start(url)?.Dispose();
                     if (isLocalHost(IPAddress))
                     {
                         // A localhost browser session runs through this process's bridge thread,
@@ -823,6 +829,7 @@ namespace dPanel
 
                         _process.StartInfo.CreateNoWindow = true;
                         _process.Start();
+                        _process.Dispose();
 
                         setProgress(false, "dPanel Launched.");
                     }

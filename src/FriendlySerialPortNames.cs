@@ -89,8 +89,9 @@ namespace dPanel
         {
             List<string> ret = new List<string>();
 
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_PnPEntity");
-            foreach (ManagementObject obj in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_PnPEntity"))
+            using (ManagementObjectCollection devices = searcher.Get())
+            foreach (ManagementObject obj in devices)
             {
                 try
                 {
@@ -103,6 +104,7 @@ namespace dPanel
                     }
                 }
                 catch { };
+                obj.Dispose();
             }
 
             string[] arr = ret.Distinct().OrderBy(s => s).ToArray();

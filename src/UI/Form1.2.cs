@@ -590,9 +590,9 @@ namespace dPanel.UI
                         if (slaveSample.Channel.EbiTrackFunctionCode == EbiTrackFunctionCode.AnalogueOrDigitalValue)
                         {
                             var ctrl = GetEbiTrackControl(slaveSample.Channel.EbiTrackUnitNumber);
-                            // An EBI track unit number outside 0..7 has no control. The return
-                            // also drops any remaining samples in this payload, not only this one.
-                            if (ctrl == null) return;
+                            // An EBI track unit number outside 0..7 has no control; only this
+                            // sample is skipped.
+                            if (ctrl == null) break;
 
                             // The database ids are grouped by how the sample is read. 1, 2, 27-31
                             // are read as floats, and 0 and 32 as unsigned integers. Any other id
@@ -686,9 +686,9 @@ namespace dPanel.UI
                                 if (i == idx)
                                 {
                                     var cap = slaveSample.Channel.CaptureActive;
-                                    // If the capture at idx is disabled, chkIdx is the row of the
-                                    // previous enabled capture, or -1 when none comes before it.
-                                    RealTimeCapturesListBox.SetItemChecked(chkIdx, cap);
+                                    // A disabled capture has no row in the list box.
+                                    if (_realTimeCfg.capCfg.cap[i].enable)
+                                        RealTimeCapturesListBox.SetItemChecked(chkIdx, cap);
                                     break;
                                 }
                             }
@@ -792,13 +792,15 @@ namespace dPanel.UI
         {
             // Pre-fills the dialog with the last credentials. They are stored only if the user
             // confirms with OK.
-            var authenticateDialog = new AuthenticationDialog() { Username = _username, Password = _password };
-            var res = authenticateDialog.ShowDialog();
-            if (res != DialogResult.OK)
-                return false;
-            _username = authenticateDialog.Username;
-            _password = authenticateDialog.Password;
-            return true;
+            using (var authenticateDialog = new AuthenticationDialog() { Username = _username, Password = _password })
+            {
+                var res = authenticateDialog.ShowDialog();
+                if (res != DialogResult.OK)
+                    return false;
+                _username = authenticateDialog.Username;
+                _password = authenticateDialog.Password;
+                return true;
+            }
         }
 
         private bool GetIpAddress()

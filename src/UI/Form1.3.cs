@@ -373,7 +373,7 @@ namespace dPanel.UI
                 if (_realTimeCfg == null) continue;
                 // guard against logger sending a bad channel number
                 if (_realTimeCfg.anaCfg == null) continue;
-                if (_realTimeCfg.anaCfg.aip[(int)index2] == null) continue;
+                if (index2 >= _realTimeCfg.anaCfg.aip.Count || _realTimeCfg.anaCfg.aip[(int)index2] == null) continue;
                 
                 SetRealTimeAnalogChartTitle(index2, _realTimeCfg.anaCfg.aip[(int)index2].name);
                 if (_realTimeCfg.anaCfg.aip[(int)index2].anaScale.scaleType == 0u)
@@ -391,8 +391,8 @@ namespace dPanel.UI
                         Math.Max(ma4, ma20),
                         _realTimeCfg.anaCfg.aip[(int)index2].anaScale.units);
 
-                    if(index2 < _realTimeStatus.anaVal.Count)   // EFM32 may not report all configured channels, causes issue #323
-                        ScrollingAnalogueGraphs.SetValue((int)index2, _mostRecentStatusTime, _realTimeStatus.anaVal[(int)index2].val);
+                    // EFM32 may not report all configured channels, so the value is this entry's own.
+                    ScrollingAnalogueGraphs.SetValue((int)index2, _mostRecentStatusTime, chan.val);
                 }
             }
 

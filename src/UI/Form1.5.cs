@@ -208,9 +208,12 @@ namespace dPanel.UI
             // A config is built from the current tables so the dialog edits a full snapshot. c is
             // then read back after the dialog returns.
             ConfigBinding.DataTablesToConfig(out c, this._anaTable, this._digTable, this._capTable, this.GeneralTreeView.Nodes);
-            TriggerCaptureForm capDlg = new TriggerCaptureForm();
-            capDlg.DataSet(c, Row, Row == -2);
-            DialogResult res = capDlg.ShowDialog();
+            DialogResult res;
+            using (TriggerCaptureForm capDlg = new TriggerCaptureForm())
+            {
+                capDlg.DataSet(c, Row, Row == -2);
+                res = capDlg.ShowDialog();
+            }
             if (res != DialogResult.OK)
             {
                 System.Diagnostics.Debug.WriteLine("CapturesGridView_Edit:TriggerCaptureForm cancel");
@@ -331,7 +334,7 @@ namespace dPanel.UI
                 Int32 row = Convert.ToInt32(selectedIdent);
                 CapturesGridView_Edit(sender, row);
             }
-            catch
+            catch (ArgumentOutOfRangeException)
             {
                 CapturesGridView_Edit(sender, -1);
             }

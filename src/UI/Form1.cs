@@ -44,7 +44,7 @@ namespace dPanel.UI
                 // The cell still holds the committed value during validation, so comparing the
                 // text shows whether the user actually changed it; leaving a cell without an edit
                 // does not mark the configuration dirty.
-                var oldValue = dgv[e.ColumnIndex, e.RowIndex].Value.ToString();
+                var oldValue = Convert.ToString(dgv[e.ColumnIndex, e.RowIndex].Value);
                 if (oldValue != value)
                     ConfigChanged(true);
             }
@@ -65,7 +65,7 @@ namespace dPanel.UI
             }
             else
             {
-                var oldValue = dgv[e.ColumnIndex, e.RowIndex].Value.ToString();
+                var oldValue = Convert.ToString(dgv[e.ColumnIndex, e.RowIndex].Value);
                 Debug.WriteLine(" old({0}) => new({1})", oldValue, value);
                 if (oldValue != value)
                     ConfigChanged(true);
@@ -88,7 +88,7 @@ namespace dPanel.UI
             }
             else
             {
-                var oldValue = dgv[e.ColumnIndex, e.RowIndex].Value.ToString();
+                var oldValue = Convert.ToString(dgv[e.ColumnIndex, e.RowIndex].Value);
                 if (oldValue != value.ToString())
                     ConfigChanged(true);
             }

@@ -9,7 +9,7 @@ using System.Threading;
 
 namespace System.Management
 {
-    public class ManagementObject
+    public class ManagementObject : IDisposable
     {
         private readonly Dictionary<string, object> _properties = new Dictionary<string, object>();
 
@@ -18,18 +18,29 @@ namespace System.Management
             get { return _properties.ContainsKey(propertyName) ? _properties[propertyName] : null; }
             set { _properties[propertyName] = value; }
         }
+
+        public void Dispose() { }
+    }
+
+    public class ManagementObjectCollection : List<ManagementObject>, IDisposable
+    {
+        public void Dispose() { }
     }
 
     /// <summary>Answers a Win32_PnPEntity query with one entry per serial port of the machine.</summary>
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         public ManagementObjectSearcher(string queryString) { }
 
-        public IEnumerable<ManagementObject> Get()
+        public ManagementObjectCollection Get()
         {
-            return SerialPort.GetPortNames().Select(port =>
-                new ManagementObject { ["Name"] = string.Format("{0} ({1})", Path.GetFileName(port), port) }).ToList();
+            var found = new ManagementObjectCollection();
+            found.AddRange(SerialPort.GetPortNames().Select(port =>
+                new ManagementObject { ["Name"] = string.Format("{0} ({1})", Path.GetFileName(port), port) }));
+            return found;
         }
+
+        public void Dispose() { }
     }
 
     public class WqlEventQuery

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using dPanel.UI;
+using TxlProtoBuf.Configuration;
 using Xunit;
 
 namespace dPanel.Tests
@@ -139,6 +140,37 @@ namespace dPanel.Tests
             Ui.Get<ToolStripButton>(_form, "ConnectButton").PerformClick();
             Assert.True(Ui.PumpUntil(() => !connection.RealTimeStreaming.ThreadRunning));
             Assert.Equal("Disconnected", Status);
+        }
+
+        [Fact]
+        public void D3_ChannelsLeftOutOfTheConfigMoveNoOtherChannel()
+        {
+            var deviceConfig = _logger.Device.Config;
+            var config = DefaultConfigurationCreator.CreateDefaultConfig();
+            config.anaCfg.aip[0].enable = false;
+            config.capCfg.cap[1].enable = false;
+            _logger.Device.Config = config;
+            try
+            {
+                ShowTab("HistoricTabPage");
+                Ui.Get<ToolStripTextBox>(_form, "IpAddressTextBox").Text = "127.0.0.1";
+                Assert.Single(Desktop.Connect(_form, "LOGGER_USER", "LOGGER_PASSWORD"));
+
+                // The status leaves analogue 1 out, so its first value is analogue 2's.
+                var channel = Ui.Get<Array>(Ui.Get<ScrollingGraph>(_form, "ScrollingAnalogueGraphs"), "_channels").GetValue(1);
+                var sample = Ui.Get<System.Collections.IList>(channel, "Samples").Cast<object>().Single();
+                Assert.Equal(_logger.Device.Analogue(1, (ulong)Ui.Get<double>(sample, "TimeMs")), Ui.Get<float>(sample, "Value"));
+
+                // Capture 2 is disabled, so the list holds captures 1, 3 and 4; records: captures 2 and 3 active.
+                var captures = Ui.Get<CheckedListBox>(_form, "RealTimeCapturesListBox");
+                for (var i = 0; i < captures.Items.Count; i++) captures.SetItemChecked(i, false);
+                Ui.Call(_form, "ProcessSlaveStream", new[] { 0xD001, 0xD002 }.SelectMany(c => new byte[6].Concat(BitConverter.GetBytes((ushort)c))).ToArray());
+                Assert.Equal(new[] { false, true, false }, Enumerable.Range(0, 3).Select(captures.GetItemChecked));
+            }
+            finally
+            {
+                _logger.Device.Config = deviceConfig;
+            }
         }
     }
 }
