@@ -36,7 +36,7 @@ namespace dPanel
 
         private const string TxlPortFriendlyName = "SA380TXL";
 
-        private Thread oThread = null;
+        private Thread bridgeThread = null;
 
         protected override void Dispose(bool disposing)
         {
@@ -200,7 +200,7 @@ namespace dPanel
         /// The bridge thread overwrites this with the port it actually bound, and getLoggerURL
         /// reads it for localhost URLs. It is only meaningful once connectSerial has returned true.
         /// </summary>
-        int ListenerPort = 8080; // preferred TCP port, increment to find next open port.
+        int ListenerPort = FirstListenerPort; // preferred TCP port, increment to find next open port.
         const int FirstListenerPort = 8080;   // first default TCP port
         const int ListenerPortsToTry = 100; // maximum number of TCP/IP ports to try
 
@@ -405,7 +405,7 @@ namespace dPanel
         /// to 8179). Only one accepted client is active at a time: the first one with readable
         /// data. Serial bytes that arrive with no active client are discarded.
         /// </summary>
-        private void myThread()
+        private void bridgeSerialToTcp()
         {
             int clients = 0;            //Client count
             int txTCP= 0;                 //Tx Bytes
@@ -436,8 +436,7 @@ namespace dPanel
                     if (--tries <= 0)
                     {
                         Done = true;
-                        String s = e.Message;
-                        Console.WriteLine(s);
+                        Console.WriteLine(e.Message);
                         System.Windows.Forms.MessageBox.Show(e.Message + "\nMost likely another application is using the port or local firewall blocks the access.", "TCP Listener error");
                         return;
                     }
@@ -465,9 +464,8 @@ namespace dPanel
                 // do they want to talk to us?
                 if (client == -1)
                 {
-                    foreach (TcpClient c in clientlist)
+                    foreach (TcpClient tcpClient in clientlist)
                     {
-                        TcpClient tcpClient = c;
                         // Poll reports readable both when data is waiting and when the peer has
                         // closed. A closed peer then reads 0 bytes and is dropped below.
                         if (tcpClient.Client.Poll(0, SelectMode.SelectRead))
@@ -603,11 +601,11 @@ namespace dPanel
         /// </summary>
         public void Terminate()
         {
-            if (oThread != null)
+            if (bridgeThread != null)
             {
                 Done = true;
-                Thread.Sleep(ListenerPortsToTry);
-                oThread.Join(ListenerPortsToTry);
+                Thread.Sleep(100);
+                bridgeThread.Join(100);
             }
             try
             {
@@ -631,7 +629,7 @@ namespace dPanel
         {
             // check if serial port thread is already running. this can happen when
             // a user clicks the connect buttons twice (USB voltage glitch etc).
-            if (oThread != null && oThread.IsAlive)
+            if (bridgeThread != null && bridgeThread.IsAlive)
             {
                 Console.WriteLine("connectSerial thread is already running, return true");
                 return true;
@@ -662,9 +660,9 @@ namespace dPanel
 
             // start up serial port thread
             Done = false;
-            oThread = new Thread(new ThreadStart(this.myThread));
-            oThread.IsBackground = true;    // don' wait for me during app.exit
-            oThread.Start();
+            bridgeThread = new Thread(new ThreadStart(this.bridgeSerialToTcp));
+            bridgeThread.IsBackground = true;    // don' wait for me during app.exit
+            bridgeThread.Start();
 
             // wait for up to 10 seconds to determine success or failure
             int timeout = 0;
@@ -690,7 +688,7 @@ namespace dPanel
             else return true;
         }
 
-        private enum BrowerSupportResult { connectionFailed, noWebSupport, webSupported, unknown };
+        private enum BrowserSupportResult { connectionFailed, noWebSupport, webSupported, unknown };
 
         private Boolean isLocalHost( String IPAddress)
         {
@@ -711,12 +709,11 @@ namespace dPanel
             return getLoggerURL( IPAddress, "index.html");
         }
 
-        private BrowerSupportResult testBrowserSupported(String IPAddress)
+        private BrowserSupportResult testBrowserSupported(String IPAddress)
         {
-            BrowerSupportResult res = BrowerSupportResult.unknown;
+            BrowserSupportResult res = BrowserSupportResult.unknown;
 
             TimedWebClient wc = new TimedWebClient();
-            string notFound = "";
 
             wc.Timeout = isLocalHost(IPAddress) ? 10000 : 60000; // shorter timeout for localhost, when 127.0.0.1 we already update progressLabel
 
@@ -729,35 +726,35 @@ namespace dPanel
             {
                 // Any successful download of version.txt counts as web support; the content itself
                 // is not inspected.
-                notFound = wc.DownloadString( test_url);
-                res = BrowerSupportResult.webSupported;
+                wc.DownloadString( test_url);
+                res = BrowserSupportResult.webSupported;
             }
             catch (System.Exception ex)
             {
-                res = BrowerSupportResult.unknown;
+                res = BrowserSupportResult.unknown;
 
                 // Classification matches substrings of the exception message, so different message
                 // wording falls through to unknown.
                 if (ex.Message.Contains("Unable to connect to the remote server"))
                 {
-                    res = BrowerSupportResult.connectionFailed;
+                    res = BrowserSupportResult.connectionFailed;
                     setProgress(true, "Unable to connect to logger.");
                 }
                 else if (ex.Message.Contains("(405) Method Not Allowed"))
                 {
-                    res = BrowerSupportResult.noWebSupport; // firmware too old to have any microhttpd support - use as usual
+                    res = BrowserSupportResult.noWebSupport; // firmware too old to have any microhttpd support - use as usual
                     setProgress(true, "Logger firmware too old.");
                 }
                 else if (ex.Message.Contains("(404)"))
                 {
-                    res = BrowerSupportResult.noWebSupport; // for now use as usual
+                    res = BrowserSupportResult.noWebSupport; // for now use as usual
                     setProgress(true, "Logger firmware is incomplete.");
                 }
                 else if (ex.Message.Contains("(401)"))
                 {
                     // Possible wrong password error, but actually if username/pwd are 
                     // wrong we'll get the login dialog and can resume testing from there.
-                    res = BrowerSupportResult.webSupported;
+                    res = BrowserSupportResult.webSupported;
                     setProgress(true, "Logger credentials unknown.");
                 }
                 else
@@ -766,7 +763,7 @@ namespace dPanel
                 }
             }
 
-            if (res == BrowerSupportResult.webSupported)
+            if (res == BrowserSupportResult.webSupported)
             {
                 setProgress(true, "Internal configuration tool available");
             }
@@ -782,7 +779,7 @@ namespace dPanel
             // unknown both fall to the desktop program.
             switch (testBrowserSupported(IPAddress))
             {
-                case BrowerSupportResult.webSupported:
+                case BrowserSupportResult.webSupported:
                     url = getLoggerURL(IPAddress);
                     
                     setProgress(true, "Launching web browser.");
@@ -799,37 +796,37 @@ namespace dPanel
                     }
                     break;
 
-                case BrowerSupportResult.connectionFailed:
+                case BrowserSupportResult.connectionFailed:
 
                     setProgress(false, "Unable to connect to logger.");
                     break;
 
-                case BrowerSupportResult.noWebSupport:
+                case BrowserSupportResult.noWebSupport:
                 default:
                     try
                     {
                         setProgress(true, "Attempting to launch dPanel.");
 
-                        System.Diagnostics.Process _process = new Process();
+                        System.Diagnostics.Process process = new Process();
                         // A relative name, so the launch depends on the current directory or the
                         // search path.
-                        _process.StartInfo.FileName = "dPanel Desktop.exe";
+                        process.StartInfo.FileName = "dPanel Desktop.exe";
 
                         if (isLocalHost(IPAddress))
                         {
                             // Stops the bridge and closes the serial port so the desktop program
                             // can open the same port itself.
                             Terminate();
-                            _process.StartInfo.Arguments = String.Format("serial {0}", getSerialPort());
+                            process.StartInfo.Arguments = String.Format("serial {0}", getSerialPort());
                         }
                         else
                         {
-                            _process.StartInfo.Arguments = String.Format("ip {0} LOGGER_USER LOGGER_PASSWORD", IPAddress);
+                            process.StartInfo.Arguments = String.Format("ip {0} LOGGER_USER LOGGER_PASSWORD", IPAddress);
                         }
 
-                        _process.StartInfo.CreateNoWindow = true;
-                        _process.Start();
-                        _process.Dispose();
+                        process.StartInfo.CreateNoWindow = true;
+                        process.Start();
+                        process.Dispose();
 
                         setProgress(false, "dPanel Launched.");
                     }

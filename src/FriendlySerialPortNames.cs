@@ -67,12 +67,12 @@ namespace dPanel
                     int end = s.IndexOf(")", start + 3);
                     if (end >= 0)
                     {
-                        string comPortFriendlyName = s.Substring(start, end - start);
+                        string comPortName = s.Substring(start, end - start);
                         for (int i = 0; i < ComPortInformation.Count; i++)
                         {
                             // Exact match only; WMI devices with no matching port name are not
                             // added.
-                            if (ComPortInformation[i].portName == comPortFriendlyName)
+                            if (ComPortInformation[i].portName == comPortName)
                             {
                                 ComPortInformation[i].friendlyName = s;
                             }

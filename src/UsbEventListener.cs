@@ -16,12 +16,12 @@ namespace dPanel
         ManagementEventWatcher m_mewWatcher;
 
         public delegate void EventHandlerDelegate();
-        private EventHandlerDelegate f;
+        private EventHandlerDelegate handler;
 
         public EventHandlerDelegate EventHandler
         {
-            get { return f; }
-            set { f = value; }
+            get { return handler; }
+            set { handler = value; }
         }
 
         /// <summary>
