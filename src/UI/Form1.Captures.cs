@@ -261,7 +261,7 @@ namespace dPanel.UI
                 return;
             
             string warning = "";
-            string caption = "";
+            string caption;
             System.Diagnostics.Debug.WriteLine("WarningOnCommonCaptureLoggedChannels found common channels");
             caption = "These capture events share common analogue channels";
 
@@ -298,8 +298,7 @@ namespace dPanel.UI
                 return;
             // Cell 0 holds the capture id, which is passed on as the row index. Ids outside the
             // grid's row range turn into -1.
-            Object selectedId = this.CapturesGridView.Rows[e.RowIndex].Cells[0].Value;
-            Int32 outputId = Convert.ToInt32(selectedId);
+            Int32 outputId = Convert.ToInt32(this.CapturesGridView.Rows[e.RowIndex].Cells[0].Value);
             if (outputId < 0 || outputId >= this.CapturesGridView.Rows.Count)
                 outputId = -1;
             CapturesGridView_Edit(sender, outputId);
@@ -324,15 +323,13 @@ namespace dPanel.UI
             {
                 // SelectedRows[0] throws when nothing is selected. The catch then opens the editor
                 // with -1.
-                Int32 selectedId = (CapturesGridView.SelectedRows[0].Index);
-                if (selectedId < 0 || selectedId >= this.CapturesGridView.Rows.Count)
+                Int32 selectedRow = CapturesGridView.SelectedRows[0].Index;
+                if (selectedRow < 0 || selectedRow >= this.CapturesGridView.Rows.Count)
                 {
                     CapturesGridView_Edit(sender, -1);
                     return;
                 }
-                Object selectedIdent = this.CapturesGridView.Rows[selectedId].Cells[0].Value;
-                Int32 row = Convert.ToInt32(selectedIdent);
-                CapturesGridView_Edit(sender, row);
+                CapturesGridView_Edit(sender, Convert.ToInt32(this.CapturesGridView.Rows[selectedRow].Cells[0].Value));
             }
             catch (ArgumentOutOfRangeException)
             {
@@ -387,8 +384,7 @@ namespace dPanel.UI
             if (e.RowIndex < 0 || e.RowIndex >= HistoricCapturesGridView.Rows.Count)
                 return;
             // Column 1 of the events grid holds the tick used as the capture event key.
-            Object selectedId = this.HistoricCapturesGridView.Rows[e.RowIndex].Cells[1].Value;
-            UInt64 tickid = Convert.ToUInt64(selectedId);
+            UInt64 tickid = Convert.ToUInt64(this.HistoricCapturesGridView.Rows[e.RowIndex].Cells[1].Value);
             var queryResult = CapturesEventsPresenter.GetCapEvt(tickid);
             // The event is fetched from the logger only when it is not already held, or is held
             // with no samples. It is then read from the store again after the query.
@@ -448,21 +444,20 @@ namespace dPanel.UI
             // Labels run on a 250 ms grid, starting 1000 ms before the first sample. Example:
             // start 10130 gives 10130-1000-130 = 9000. This subtraction underflows if the start is
             // below 1000.
-            startTTime = startTTime - 1000ul - (startTTime % 250ul);
+            startTTime = startTTime - 1000ul - (startTTime % customLabelInterval);
             // The end is padded by 1250 and then floored to 250. Example: end 10400 gives 11650,
             // then 11500, so labels reach at least 1000 ms past the last sample.
             endTTime = endTTime + 1250ul;
-            endTTime = endTTime - (endTTime % 250ul);
+            endTTime = endTTime - (endTTime % customLabelInterval);
             for (UInt64 i = startTTime; i < endTTime; i += customLabelInterval)
             {
-                JavaTime j = new JavaTime(i);
-                DateTime t = j.DateTime;
+                DateTime t = new JavaTime(i).DateTime;
                 String label = String.Format(
                     "{0,2:HH}:{1,2:mm}:{2,2:ss}:{3,3:fff}", t, t, t, t);
                 // Each label covers ±125 ms around its tick, so it is centred on the tick.
                 chartArea.AxisX.CustomLabels.Add(i - (customLabelInterval / 2), i + (customLabelInterval / 2), label);
             }
-            chartArea.AxisX.Interval = customLabelInterval;;
+            chartArea.AxisX.Interval = customLabelInterval;
             // The zoom adds 200 ms beyond the label range, so the first and last labels are not
             // clipped.
             chartArea.AxisX.ScaleView.Zoom(startTTime - 200ul, endTTime + 200ul);
@@ -545,18 +540,18 @@ namespace dPanel.UI
             }
         }
         
-        private void splitContainer1_SplitterMoved(object sender, SplitterEventArgs e)
+        private void RealTimeStatusSplitter_SplitterMoved(object sender, SplitterEventArgs e)
         {
             // Caps the splitter distance at 292 pixels.
             if (this.RealTimeStatusSplitter.SplitterDistance > 292)
                 this.RealTimeStatusSplitter.SplitterDistance = 292;
         }
         
-        private void trackBar1_ValueChanged(object sender, EventArgs e)
+        private void RealTimeSpeedTrackBar_ValueChanged(object sender, EventArgs e)
         {
             // Inverts the trackbar, so moving it right gives a shorter interval. With a range of
-            // 100..1000, a value of 900 gives 200 ms.
-            RealTimeSpeedMs = trackBar1.Minimum - trackBar1.Value + trackBar1.Maximum;
+            // 50..500, a value of 450 gives 100 ms.
+            RealTimeSpeedMs = RealTimeSpeedTrackBar.Minimum - RealTimeSpeedTrackBar.Value + RealTimeSpeedTrackBar.Maximum;
             if (this._realTimeRollingTimer != null)
             {
                 this._realTimeSmpTimeoutMs = RealTimeSpeedMs;

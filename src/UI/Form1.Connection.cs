@@ -193,8 +193,8 @@ namespace dPanel.UI
                 }
 
                 var isStreaming = (OptionTabControl.SelectedTab == RealTimeTabPage);
-                var doNothing = !_isConnectionUsb && (OptionTabControl.SelectedTab == CommandsTabPage);
-                if (!ConnectCommand(isStreaming, !doNothing)) return;
+                var statusOnly = !_isConnectionUsb && (OptionTabControl.SelectedTab == CommandsTabPage);
+                if (!ConnectCommand(isStreaming, !statusOnly)) return;
                 var showConfig = (OptionTabControl.SelectedTab == ConfigTabPage);
                 if (showConfig)
                 {
@@ -320,7 +320,7 @@ namespace dPanel.UI
 
             if (_realTimeCfg.unitCfg != null)
                 _loggerInfo = string.Format(LoggerInfoFormat, _realTimeCfg.unitCfg.serNo,
-                    ManufacutererId, _realTimeCfg.comsCfg.devId, connString);
+                    ManufacturerId, _realTimeCfg.comsCfg.devId, connString);
 
             ConfigChanged(_isConfigChanged);
 
@@ -368,31 +368,27 @@ namespace dPanel.UI
 
             foreach (var chan in _realTimeStatus.anaVal)
             {
-                var index2 = AnalogChNoToIndex(chan.chNo);
+                var anaIndex = AnalogChNoToIndex(chan.chNo);
 
                 if (_realTimeCfg == null) continue;
                 // guard against logger sending a bad channel number
                 if (_realTimeCfg.anaCfg == null) continue;
-                if (index2 >= _realTimeCfg.anaCfg.aip.Count || _realTimeCfg.anaCfg.aip[(int)index2] == null) continue;
+                if (anaIndex >= _realTimeCfg.anaCfg.aip.Count || _realTimeCfg.anaCfg.aip[(int)anaIndex] == null) continue;
                 
-                SetRealTimeAnalogChartTitle(index2, _realTimeCfg.anaCfg.aip[(int)index2].name);
-                if (_realTimeCfg.anaCfg.aip[(int)index2].anaScale.scaleType == 0u)
+                SetRealTimeAnalogChartTitle(anaIndex, _realTimeCfg.anaCfg.aip[(int)anaIndex].name);
+                if (_realTimeCfg.anaCfg.aip[(int)anaIndex].anaScale.scaleType == 0u)
                 {
-                    var converter = new Scale_4_20(
-                        _realTimeCfg.anaCfg.aip[(int)index2].anaScale.ma4,
-                        _realTimeCfg.anaCfg.aip[(int)index2].anaScale.ma20);
-
-                    var ma4 = _realTimeCfg.anaCfg.aip[(int)index2].anaScale.ma4;
-                    var ma20 = _realTimeCfg.anaCfg.aip[(int)index2].anaScale.ma20;
+                    var ma4 = _realTimeCfg.anaCfg.aip[(int)anaIndex].anaScale.ma4;
+                    var ma20 = _realTimeCfg.anaCfg.aip[(int)anaIndex].anaScale.ma20;
 
                     ScrollingAnalogueGraphs.SetScale(
-                        (int)index2,
+                        (int)anaIndex,
                         Math.Min(ma4, ma20),
                         Math.Max(ma4, ma20),
-                        _realTimeCfg.anaCfg.aip[(int)index2].anaScale.units);
+                        _realTimeCfg.anaCfg.aip[(int)anaIndex].anaScale.units);
 
                     // EFM32 may not report all configured channels, so the value is this entry's own.
-                    ScrollingAnalogueGraphs.SetValue((int)index2, _mostRecentStatusTime, chan.val);
+                    ScrollingAnalogueGraphs.SetValue((int)anaIndex, _mostRecentStatusTime, chan.val);
                 }
             }
 
@@ -688,14 +684,14 @@ namespace dPanel.UI
             return events != null ? new CapturesEventsPresenter(events) : null;
         }
 
-        private void RefreshHistoricCaptures(ModalProgressDialog dlg, DateTime startTime, DateTime endTime, bool SupressErrors = false)
+        private void RefreshHistoricCaptures(ModalProgressDialog dlg, DateTime startTime, DateTime endTime, bool suppressErrors = false)
         {
             if (_realTimeCfg.capCfg == null) return;
             var query = new LoggerQuery<CapturesEventPresenter>(startTime, endTime,
                 (s, e) => ReceiveCapturesEvents(_connection.HistoricQuery.GetHistoricCaptureEvents(s, e, true)),
                 (s, e) => ReceiveCapturesEvents(_connection.HistoricQuery.GetHistoricCaptureEvents(s, e, true)));
 
-            RunBackgroundQuery(dlg, query, SupressErrors);
+            RunBackgroundQuery(dlg, query, suppressErrors);
 
             HistoricCapturesGridView.DataSource = CapturesEventsPresenter.CreateDataTable(query.EventTable, _realTimeCfg, GetSelectedHistoricCapture(_realTimeCfg), RecordedCapturesNRCheckbox.Checked, RecordedCapturesInvalidCheckbox.Checked, RecordedCapturesRNCheckbox.Checked);
         }

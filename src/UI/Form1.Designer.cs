@@ -111,7 +111,7 @@ namespace dPanel.UI
             this.groupBox8 = new System.Windows.Forms.GroupBox();
             this.RealTimeCapturesListBox = new System.Windows.Forms.CheckedListBox();
             this.label39 = new System.Windows.Forms.Label();
-            this.trackBar1 = new System.Windows.Forms.TrackBar();
+            this.RealTimeSpeedTrackBar = new System.Windows.Forms.TrackBar();
             this.ScrollingAnalogueGraphs = new ScrollingGraph(this.components);
             this.EbiTrackTabPage = new System.Windows.Forms.TabPage();
             this.EbiTrackTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
@@ -294,7 +294,7 @@ namespace dPanel.UI
             this.groupBox7.SuspendLayout();
             this.tableLayoutPanel3.SuspendLayout();
             this.groupBox8.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.trackBar1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RealTimeSpeedTrackBar)).BeginInit();
             this.EbiTrackTabPage.SuspendLayout();
             this.EbiTrackTableLayoutPanel.SuspendLayout();
             this.EbiTrackGroupBox1.SuspendLayout();
@@ -437,7 +437,7 @@ namespace dPanel.UI
             this.RealTimeStatusSplitter.Size = new System.Drawing.Size(994, 606);
             this.RealTimeStatusSplitter.SplitterDistance = 291;
             this.RealTimeStatusSplitter.TabIndex = 2;
-            this.RealTimeStatusSplitter.SplitterMoved += new System.Windows.Forms.SplitterEventHandler(this.splitContainer1_SplitterMoved);
+            this.RealTimeStatusSplitter.SplitterMoved += new System.Windows.Forms.SplitterEventHandler(this.RealTimeStatusSplitter_SplitterMoved);
             // 
             // LoggerStatusBigGroupBox
             // 
@@ -1305,7 +1305,7 @@ namespace dPanel.UI
             this.tableLayoutPanel3.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tableLayoutPanel3.Controls.Add(this.groupBox8, 0, 0);
             this.tableLayoutPanel3.Controls.Add(this.label39, 0, 2);
-            this.tableLayoutPanel3.Controls.Add(this.trackBar1, 0, 1);
+            this.tableLayoutPanel3.Controls.Add(this.RealTimeSpeedTrackBar, 0, 1);
             this.tableLayoutPanel3.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanel3.Location = new System.Drawing.Point(0, 0);
             this.tableLayoutPanel3.Name = "tableLayoutPanel3";
@@ -1352,19 +1352,19 @@ namespace dPanel.UI
             this.label39.TabIndex = 4;
             this.label39.Text = "Update Rate";
             // 
-            // trackBar1
+            // RealTimeSpeedTrackBar
             // 
-            this.trackBar1.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.trackBar1.Location = new System.Drawing.Point(3, 246);
-            this.trackBar1.Maximum = 500;
-            this.trackBar1.Minimum = 50;
-            this.trackBar1.Name = "trackBar1";
-            this.trackBar1.Size = new System.Drawing.Size(85, 14);
-            this.trackBar1.TabIndex = 113;
-            this.trackBar1.TickFrequency = 113;
-            this.GeneralTreeViewToolTip.SetToolTip(this.trackBar1, "Move the slider to the right to reduce the display update rate on a slow PC.");
-            this.trackBar1.Value = 500;
-            this.trackBar1.ValueChanged += new System.EventHandler(this.trackBar1_ValueChanged);
+            this.RealTimeSpeedTrackBar.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.RealTimeSpeedTrackBar.Location = new System.Drawing.Point(3, 246);
+            this.RealTimeSpeedTrackBar.Maximum = 500;
+            this.RealTimeSpeedTrackBar.Minimum = 50;
+            this.RealTimeSpeedTrackBar.Name = "RealTimeSpeedTrackBar";
+            this.RealTimeSpeedTrackBar.Size = new System.Drawing.Size(85, 14);
+            this.RealTimeSpeedTrackBar.TabIndex = 113;
+            this.RealTimeSpeedTrackBar.TickFrequency = 113;
+            this.GeneralTreeViewToolTip.SetToolTip(this.RealTimeSpeedTrackBar, "Move the slider to the right to reduce the display update rate on a slow PC.");
+            this.RealTimeSpeedTrackBar.Value = 500;
+            this.RealTimeSpeedTrackBar.ValueChanged += new System.EventHandler(this.RealTimeSpeedTrackBar_ValueChanged);
             // 
             // ScrollingAnalogueGraphs
             // 
@@ -1702,7 +1702,7 @@ namespace dPanel.UI
             this.HistoricChannelComboBox.Name = "HistoricChannelComboBox";
             this.HistoricChannelComboBox.Size = new System.Drawing.Size(300, 21);
             this.HistoricChannelComboBox.TabIndex = 2;
-            this.HistoricChannelComboBox.SelectedIndexChanged += new System.EventHandler(this.HistoricChannelListBox_SelectedIndexChanged);
+            this.HistoricChannelComboBox.SelectedIndexChanged += new System.EventHandler(this.HistoricChannelComboBox_SelectedIndexChanged);
             // 
             // label1
             // 
@@ -3244,7 +3244,7 @@ namespace dPanel.UI
             this.tableLayoutPanel3.ResumeLayout(false);
             this.tableLayoutPanel3.PerformLayout();
             this.groupBox8.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.trackBar1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RealTimeSpeedTrackBar)).EndInit();
             this.EbiTrackTabPage.ResumeLayout(false);
             this.EbiTrackTableLayoutPanel.ResumeLayout(false);
             this.EbiTrackGroupBox1.ResumeLayout(false);
@@ -3453,7 +3453,7 @@ namespace dPanel.UI
         private System.Windows.Forms.GroupBox groupBox8;
         private System.Windows.Forms.CheckedListBox RealTimeCapturesListBox;
         private System.Windows.Forms.Label label39;
-        private System.Windows.Forms.TrackBar trackBar1;
+        private System.Windows.Forms.TrackBar RealTimeSpeedTrackBar;
         private ScrollingGraph ScrollingAnalogueGraphs;
         private System.Windows.Forms.TabPage EbiTrackTabPage;
         private System.Windows.Forms.TableLayoutPanel EbiTrackTableLayoutPanel;

@@ -205,7 +205,7 @@ namespace dPanel.UI
             // upward; unit 0 leaves the pattern unchanged and each unit step adds 1024. The query
             // window is always one day from startTime, so the chosen end time is ignored for
             // errors.
-            var errorChannel = (uint)(Convert.ToUInt32("1010001000010100", 2) | (unit << 10));
+            var errorChannel = Convert.ToUInt32("1010001000010100", 2) | (unit << 10);
             var query = new ViewModel.QueryResults.LoggerQuery<ViewModel.QueryResults.EbiTrackErrorCodeEventPresenter>(startTime, startTime.AddDays(1),
                                                                                                                         (start, end) => ReceiveEbiTrackErrorEvents(_connection.HistoricQuery.GetEbiTrackHistoricEbiTrackErrorEvents(errorChannel, start, end)),
                                                                                                                         (start, end) => ReceiveEbiTrackErrorEvents(_connection.HistoricQuery.GetEbiTrackHistoricEbiTrackErrorEvents(errorChannel, start, end)));
@@ -260,9 +260,9 @@ namespace dPanel.UI
         /// Runs the query on a BackgroundWorker while the modal dialog is shown. ShowDialog blocks
         /// until the dialog closes, so Result and EventTable are read only after the worker has
         /// finished or been cancelled. An empty successful result shows a message unless
-        /// SupressErrros is set; any other result shows the query's error message.
+        /// suppressErrors is set; any other result shows the query's error message.
         /// </summary>
-        private static void RunBackgroundQuery(ModalProgressDialog dlg, ViewModel.QueryResults.LoggerQueryResult query, bool SupressErrros = false)
+        private static void RunBackgroundQuery(ModalProgressDialog dlg, ViewModel.QueryResults.LoggerQueryResult query, bool suppressErrors = false)
         {
             var backgroundWorker = new BackgroundWorker
             {
@@ -283,7 +283,7 @@ namespace dPanel.UI
 
             if (query.Result == ViewModel.QueryResults.QueryResult.Success && query.EventTableCount == 0)
             {
-                if (!SupressErrros)
+                if (!suppressErrors)
                     SimpleMessageBox.Show("There are no events stored on the logger for that query.");
             }
             else if (query.Result != ViewModel.QueryResults.QueryResult.Success)
@@ -322,8 +322,6 @@ namespace dPanel.UI
             HistoricEbiTrackSplitContainer.Panel1Collapsed = true;
         }
 
-        // EVENT HANDLERS
-
         private void HistoricRefreshButton_Click(object sender, EventArgs e)
         {
             RefreshCommand();
@@ -361,7 +359,7 @@ namespace dPanel.UI
 
         private void GeneralTreeView_DoubleClick(object sender, EventArgs e)
         {
-            GeneralTreeView__EditSelectedNode((DropDownTreeView)sender);
+            GeneralTreeView_EditSelectedNode((DropDownTreeView)sender);
         }
 
         private void GeneralTreeView_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)
@@ -402,16 +400,16 @@ namespace dPanel.UI
         private void GeneralTreeView_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (e.KeyChar != (char)Keys.Return) return;
-            GeneralTreeView__EditSelectedNode((DropDownTreeView)sender);
+            GeneralTreeView_EditSelectedNode((DropDownTreeView)sender);
         }
 
         private void GeneralTreeView_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode != Keys.F2) return;
-            GeneralTreeView__EditSelectedNode((DropDownTreeView)sender);
+            GeneralTreeView_EditSelectedNode((DropDownTreeView)sender);
         }
 
-        private void GeneralTreeView__EditSelectedNode(DropDownTreeView view)
+        private void GeneralTreeView_EditSelectedNode(DropDownTreeView view)
         {
             // Root nodes, which have no parent, are never editable.
             if (view.SelectedNode == null || view.SelectedNode.Parent == null)
@@ -464,8 +462,8 @@ namespace dPanel.UI
                 {
                     // The order of these texts must match the item order of the smpmethod
                     // drop-down.
-                    var ml = new[] { "Simple averaging", "Usually for AC electrical signals", "Usually for rectified DC signals\ne.g. points or track circuit current" };
-                    message = ml[((DropDownTreeNode)node).ComboBox.SelectedIndex];
+                    var smpMethodTexts = new[] { "Simple averaging", "Usually for AC electrical signals", "Usually for rectified DC signals\ne.g. points or track circuit current" };
+                    message = smpMethodTexts[((DropDownTreeNode)node).ComboBox.SelectedIndex];
                 }
                 else
                 {
@@ -477,7 +475,7 @@ namespace dPanel.UI
                 // The tooltip is shown only when its text changes, so moving within one node does
                 // not redraw it on every mouse move.
                 if (!message.Equals(tooltip))
-                    GeneralTreeViewToolTip.Show(message, view, e.X + 10, e.Y + WM_ERASEBKGND);
+                    GeneralTreeViewToolTip.Show(message, view, e.X + 10, e.Y + 20);
             }
             else
             {
@@ -507,7 +505,7 @@ namespace dPanel.UI
             RefreshCommand();
         }
 
-        private void HistoricChannelListBox_SelectedIndexChanged(object sender, EventArgs e)
+        private void HistoricChannelComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (!_connection.IsConnected || HistoricChannelComboBox.SelectedIndex == -1)
                 return;

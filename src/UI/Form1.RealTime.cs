@@ -53,7 +53,7 @@ namespace dPanel.UI
         private const string RealTimeStatusDateFormat = "dd/MM/yyyy HH:mm:ss";
         // Serial number, manufacturer and device id, site name.
         private const string LoggerInfoFormat = " - S/N {0} ({1}-{2}) {3}";
-        private const string ManufacutererId = "TXL";
+        private const string ManufacturerId = "TXL";
         private const uint MasterFirmwareRequiredForCaptures = 200;
         private const string SelectComPortUserMessageBoxStr = "Please select the logger's port first.";
         private const string TxlPortFriendlyName = "SA380TXL";
@@ -79,7 +79,7 @@ namespace dPanel.UI
         {
             InitializeComponent();
             // Mono sizes a tool strip text box to its text, which would hide an empty one.
-            IpAddressTextBox.TextBox.MinimumSize = new Size(LedFlashIntervalMs, 0);
+            IpAddressTextBox.TextBox.MinimumSize = new Size(100, 0);
             DoubleBuffered = true;
             SetStyle(ControlStyles.ContainerControl |
                  ControlStyles.UserPaint |
@@ -154,7 +154,7 @@ namespace dPanel.UI
 
         #region Connected callbacks
 
-        private void FlashTxCheckBox()
+        private void FlashTxLabel()
         {
             // A red label means the LED is already lit with a pending timer. Returning here keeps
             // a second Tick handler from being attached.
@@ -169,7 +169,7 @@ namespace dPanel.UI
             _txTimer.Start();
         }
 
-        private void FlashRxCheckBox()
+        private void FlashRxLabel()
         {
             if (RXToolStripLabel.ForeColor == Color.Red)
                 return; // already on
@@ -182,7 +182,7 @@ namespace dPanel.UI
             _rxTimer.Start();
         }
 
-        private void DarkTxCheckBox()
+        private void DarkTxLabel()
         {
             _txTimer.Stop();
             TXToolStripLabel.ForeColor = Color.Black;
@@ -192,7 +192,7 @@ namespace dPanel.UI
             _txTimer.Tick -= OnTxLedTick;
         }
 
-        private void DarkRxCheckBox()
+        private void DarkRxLabel()
         {
             _rxTimer.Stop();
             RXToolStripLabel.ForeColor = Color.Black;
@@ -202,22 +202,22 @@ namespace dPanel.UI
 
         private void FlashTx()
         {
-            InvokeFlashLedCallbackIfRequired(FlashTxCheckBox);
+            InvokeFlashLedCallbackIfRequired(FlashTxLabel);
         }
 
         private void FlashRx()
         {
-            InvokeFlashLedCallbackIfRequired(FlashRxCheckBox);
+            InvokeFlashLedCallbackIfRequired(FlashRxLabel);
         }
 
         private void OnTxLedTick(object source, EventArgs e)
         {
-            InvokeFlashLedCallbackIfRequired(DarkTxCheckBox);
+            InvokeFlashLedCallbackIfRequired(DarkTxLabel);
         }
 
         private void OnRxLedTick(object source, EventArgs e)
         {
-            InvokeFlashLedCallbackIfRequired(DarkRxCheckBox);
+            InvokeFlashLedCallbackIfRequired(DarkRxLabel);
         }
 
         /// <summary>
@@ -251,8 +251,7 @@ namespace dPanel.UI
 
         private void SetRealTimeAnalogStartTime(DateTime startTime)
         {
-            var adjustFactor = 0;
-            _realTimeStartTime = startTime.AddMilliseconds(adjustFactor).ToOADate();
+            _realTimeStartTime = startTime.ToOADate();
         }
 
         private void RealTimeAnalogStart(int timeout)
@@ -351,10 +350,7 @@ namespace dPanel.UI
                             ShowDisconnectedState();
                             break;
                         case UiStateEnum.Command:
-                            {
-                                var isUsb = _isConnectionUsb;
-                                ConnectCommand(false, isUsb);
-                            }
+                            ConnectCommand(false, _isConnectionUsb);
                             break;
                         case UiStateEnum.Config:
                             {
@@ -370,13 +366,11 @@ namespace dPanel.UI
                                     {
                                         break;
                                     }
-                                    var offerGet = OfferGetConfigDialog();
-                                    if (!offerGet)
+                                    if (!OfferGetConfigDialog())
                                     {
                                         break;
                                     }
-                                    var doCancel = OfferToSaveIfDirty();
-                                    if (doCancel)
+                                    if (OfferToSaveIfDirty())
                                     {
                                         break;
                                     }
@@ -431,7 +425,7 @@ namespace dPanel.UI
         int[] RealTimeDigitalCheckBoxIndex = new int[100];
         #endregion Connected callbacks
 
-        #region RTE streaming data handling
+        #region Streaming data handling
         private void SetRealTimeDigitalData(int ChannelNumber, bool high)
         {
             // ChannelNumber must be below 100, the length of the index table, or the lookup
@@ -497,7 +491,7 @@ namespace dPanel.UI
                 try
                 {
                     var sampleEvts = Serializer.Deserialize<RDAnaEvts>(ms);
-                    var events = new AnalogueEventsPresenter(sampleEvts);
+                    new AnalogueEventsPresenter(sampleEvts);
                 }
                 catch (Exception ex)
                 {
@@ -707,21 +701,21 @@ namespace dPanel.UI
         {
             switch (unitNumber)
             {
-                case 00:
+                case 0:
                     return realTimeEbiTrackControl1;
-                case 01:
+                case 1:
                     return realTimeEbiTrackControl2;
-                case 02:
+                case 2:
                     return realTimeEbiTrackControl3;
-                case 03:
+                case 3:
                     return realTimeEbiTrackControl4;
-                case 04:
+                case 4:
                     return realTimeEbiTrackControl5;
-                case 05:
+                case 5:
                     return realTimeEbiTrackControl6;
-                case 06:
+                case 6:
                     return realTimeEbiTrackControl7;
-                case 07:
+                case 7:
                     return realTimeEbiTrackControl8;
                 default:
                     return null;
@@ -745,7 +739,7 @@ namespace dPanel.UI
         }
 
         #endregion
-        #region ByteStream12 Receive options
+        #region Connection settings
 
         private string _ipAddress = string.Empty;
         private string _username = string.Empty;
@@ -754,7 +748,7 @@ namespace dPanel.UI
 
         #endregion
 
-        #region Console
+        #region Connection setup
 
 
         private void ConnectOverTcp(string ipAddress, int port, string username, string password)

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace dPanel.Tests
 {
-    /// <summary>The desktop program's start and connection (D1, D2), through Form1 as its Main starts it.</summary>
+    /// <summary>The desktop program's start and connection, through Form1 as its Main starts it.</summary>
     [Collection("Logger")]
     public class DesktopTests : IDisposable
     {
@@ -38,7 +38,7 @@ namespace dPanel.Tests
         }
 
         [Fact]
-        public void D1_StartShowsTheDisconnectedWindow()
+        public void StartShowsTheDisconnectedWindow()
         {
             Assert.Equal("dPanel v1-b0", _form.Text);
             var tabs = Ui.Get<TabControl>(_form, "OptionTabControl").TabPages.Cast<TabPage>().Select(p => p.Name).ToList();
@@ -50,7 +50,7 @@ namespace dPanel.Tests
         }
 
         [Fact]
-        public void D2_TcpAsksForAValidAddressAndTheLoggersPassword()
+        public void TcpAsksForAValidAddressAndTheLoggersPassword()
         {
             ShowTab("CommandsTabPage");
             Ui.Get<ToolStripTextBox>(_form, "IpAddressTextBox").Text = "1.2";
@@ -74,7 +74,7 @@ namespace dPanel.Tests
         }
 
         [Fact]
-        public void D2_UsbConnectsWithoutPasswordAndDisconnectsWhenTheLineGoes()
+        public void UsbConnectsWithoutPasswordAndDisconnectsWhenTheLineGoes()
         {
             const string line = "/dev/ttyUSB-SA380TXL-2";
             var socat = LoggerFixture.StartSerialLine(line, LoggerFixture.SerialLinePort);
@@ -99,7 +99,7 @@ namespace dPanel.Tests
         }
 
         [Fact]
-        public void D3_RealTimeTabStreamsUntilAnotherTabIsShown()
+        public void RealTimeTabStreamsUntilAnotherTabIsShown()
         {
             var rx = Ui.Get<ToolStripLabel>(_form, "RXToolStripLabel");
             var flashed = false;
@@ -122,7 +122,7 @@ namespace dPanel.Tests
             Assert.True(Ui.PumpUntil(() => Enumerable.Range(0, 16).All(i => digital.GetItemChecked(i) == device.Digital(i, device.Now))
                 && Enumerable.Range(0, 4).All(i => captures.GetItemChecked(i) == device.CaptureActive(device.Config.capCfg.cap[i], device.Now))), "inputs");
 
-            var speed = Ui.Get<TrackBar>(_form, "trackBar1");
+            var speed = Ui.Get<TrackBar>(_form, "RealTimeSpeedTrackBar");
             speed.Value = speed.Minimum;
             Assert.Equal(speed.Maximum, Ui.Get<int>(_form, "_realTimeSmpTimeoutMs"));
 
@@ -143,7 +143,7 @@ namespace dPanel.Tests
         }
 
         [Fact]
-        public void D3_ChannelsLeftOutOfTheConfigMoveNoOtherChannel()
+        public void ChannelsLeftOutOfTheConfigMoveNoOtherChannel()
         {
             var deviceConfig = _logger.Device.Config;
             var config = DefaultConfigurationCreator.CreateDefaultConfig();
