@@ -12,7 +12,7 @@ using Xunit;
 
 namespace dPanel.Tests
 {
-    /// <summary>The Commands tab (D6) and its firmware box (D7), clicked against the logger stand-in.</summary>
+    /// <summary>The Commands tab and its firmware box, clicked against the logger stand-in.</summary>
     [Collection("Logger")]
     public class CommandsTests : IDisposable
     {
@@ -90,7 +90,7 @@ namespace dPanel.Tests
         }
 
         [Fact]
-        public void D6_TimeIsSetFromThePickerOrTheComputerOrByNtp()
+        public void TimeIsSetFromThePickerOrTheComputerOrByNtp()
         {
             ConnectTcp();
             Assert.Equal("Not synchronised", LabelText("NtpStateLabel"));
@@ -114,7 +114,7 @@ namespace dPanel.Tests
         }
 
         [Fact]
-        public void D6_EraseDatabaseOverUsbAsksFirstAndEmptiesTheStore()
+        public void EraseDatabaseOverUsbAsksFirstAndEmptiesTheStore()
         {
             ConnectUsb();
             var before = _device.Now;
@@ -131,7 +131,7 @@ namespace dPanel.Tests
         }
 
         [Fact]
-        public void D6_RebootRestartCommsAndDefaultConfigDropTheNetworkLink()
+        public void RebootRestartCommsAndDefaultConfigDropTheNetworkLink()
         {
             ConnectTcp();
             var before = _device.Now;
@@ -152,7 +152,7 @@ namespace dPanel.Tests
         }
 
         [Fact]
-        public void D6_RestartCommsKeepsTheSerialLineAndClearQueueEmptiesIt()
+        public void RestartCommsKeepsTheSerialLineAndClearQueueEmptiesIt()
         {
             // An hour of digital changes wait to be pushed.
             _device.BootTime = _device.Now - 3600 * 1000;
@@ -169,7 +169,7 @@ namespace dPanel.Tests
         }
 
         [Fact]
-        public void D7_AFirmwarePackageIsShownAndUpgradesTheLoggerAnotherFileIsRefused()
+        public void AFirmwarePackageIsShownAndUpgradesTheLoggerAnotherFileIsRefused()
         {
             var package = Path.Combine(Path.GetTempPath(), "sa380-217-106.fwp");
             var notPackage = Path.Combine(Path.GetTempPath(), "notes.fwp");

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace dPanel.Tests
 {
-    /// <summary>The Config tab (D5), clicked against the logger stand-in, and the rules it rests on.</summary>
+    /// <summary>The Config tab, clicked against the logger stand-in, and the rules it rests on.</summary>
     [Collection("Logger")]
     public class ConfigTests : IDisposable
     {
@@ -117,7 +117,7 @@ namespace dPanel.Tests
         }
 
         [Fact]
-        public void D5_GridValuesAreCheckedAndAGoodOneMarksTheConfigChanged()
+        public void GridValuesAreCheckedAndAGoodOneMarksTheConfigChanged()
         {
             Assert.Equal(new[] { "dPanel: Change Threshold [%] must be between 0 and 100." }, Type("AnalogGridView", Threshold, 0, "150"));
             Assert.Equal(new[] { "dPanel: Debounce [ms] must be a whole number between 0 and 10000." }, Type("DigitalGridView", Debounce, 0, "20000"));
@@ -138,7 +138,7 @@ namespace dPanel.Tests
         }
 
         [Fact]
-        public void D5_NewAndClosingOfferToSaveChangesAndCancelKeepsThem()
+        public void NewAndClosingOfferToSaveChangesAndCancelKeepsThem()
         {
             Type("AnalogGridView", Threshold, 1, "9");
             Assert.Equal(new[] { SaveChanges }, Ui.Click(_form, "NewConfigButton", DialogResult.Cancel));
@@ -155,7 +155,7 @@ namespace dPanel.Tests
         }
 
         [Fact]
-        public void D5_SaveAsSaveAndOpenKeepTheConfigInItsFile()
+        public void SaveAsSaveAndOpenKeepTheConfigInItsFile()
         {
             var path = Path.Combine(Path.GetTempPath(), "dpanel-config-test.xml");
             File.Delete(path);
@@ -193,7 +193,7 @@ namespace dPanel.Tests
         }
 
         [Fact]
-        public void D5_GetAndSetExchangeTheConfigWithTheLogger()
+        public void GetAndSetExchangeTheConfigWithTheLogger()
         {
             var logger = DefaultConfigurationCreator.CreateDefaultConfig();
             logger.unitCfg.siteName = "Depot 7";
@@ -226,7 +226,7 @@ namespace dPanel.Tests
         }
 
         [Fact]
-        public void D5_CapturesAreCreatedPairedAndDisabledInTheirDialog()
+        public void CapturesAreCreatedPairedAndDisabledInTheirDialog()
         {
             Assert.Equal(new[] { "New Capture: " }, Capture("createCaptureButton", dialog =>
             {
@@ -265,7 +265,7 @@ namespace dPanel.Tests
         }
 
         [Fact]
-        public void D5_TwoCaptureGroupsLoggingOneChannelGiveTheOverlapWarning()
+        public void TwoCaptureGroupsLoggingOneChannelGiveTheOverlapWarning()
         {
             var boxes = Capture("createCaptureButton", dialog => Choose(dialog, "_chanComboBox", "Analogue 2"));
             Assert.Equal(2, boxes.Count);
@@ -273,7 +273,7 @@ namespace dPanel.Tests
         }
 
         [Fact]
-        public void D5_GeneralTreeValuesAndDropDownsAreEditedWithTheirToolTips()
+        public void GeneralTreeValuesAndDropDownsAreEditedWithTheirToolTips()
         {
             var tree = Get<DropDownTreeView>("GeneralTreeView");
             var method = (DropDownTreeNode)Node("smpmethod_enum");
@@ -297,7 +297,7 @@ namespace dPanel.Tests
         }
 
         [Fact]
-        public void D5_SamplePeriodTimesGroupSizeIsRefusedAbove60sAndWarnedAbove10s()
+        public void SamplePeriodTimesGroupSizeIsRefusedAbove60sAndWarnedAbove10s()
         {
             Assert.Empty(EditNode("Sample Period_uint", "1000"));
             Assert.Equal("Sample Period = 1000", Node("Sample Period_uint").Text);

@@ -16,7 +16,7 @@ using Xunit;
 
 namespace dPanel.Tests
 {
-    /// <summary>The Historic tab (D4), clicked against the logger stand-in, and the rules it rests on.</summary>
+    /// <summary>The Historic tab, clicked against the logger stand-in, and the rules it rests on.</summary>
     [Collection("Logger")]
     public class HistoricTests : IDisposable
     {
@@ -75,7 +75,7 @@ namespace dPanel.Tests
         }
 
         [Fact]
-        public void D4_AnalogueDrawsTheChannelWithItsCapturesAndListsIt()
+        public void AnalogueDrawsTheChannelWithItsCapturesAndListsIt()
         {
             Choose("HistoricAnalogTabPage", Yesterday, 10, 11);
             Assert.Empty(Run(() =>
@@ -100,7 +100,7 @@ namespace dPanel.Tests
         }
 
         [Fact]
-        public void D4_DigitalListsEveryChangeOfTheInputs()
+        public void DigitalListsEveryChangeOfTheInputs()
         {
             Choose("HistoricDigitalTabPage", Yesterday, 10, 11);
             Assert.Empty(Refresh());
@@ -118,7 +118,7 @@ namespace dPanel.Tests
         }
 
         [Fact]
-        public void D4_SyslogShowsTheBootAndTheHourlyStatus()
+        public void SyslogShowsTheBootAndTheHourlyStatus()
         {
             Choose("HistoricSyslogTabPage", JavaTime.DateTimeFrom(_device.BootTime).Date, 0, 0);
             Assert.Empty(Refresh());
@@ -129,7 +129,7 @@ namespace dPanel.Tests
         }
 
         [Fact]
-        public void D4_EbiTrackShowsEachKindOfItsData()
+        public void EbiTrackShowsEachKindOfItsData()
         {
             Choose("HistoricEbiTrackTabPage", Yesterday, 0, 0);
             Assert.Empty(Run(() => Get<ComboBox>("EbiTrackUnitComboBox").SelectedIndex = 1));
@@ -171,7 +171,7 @@ namespace dPanel.Tests
         }
 
         [Fact]
-        public void D4_AQueryWithoutEventsOrWithoutAChannelSaysSo()
+        public void AQueryWithoutEventsOrWithoutAChannelSaysSo()
         {
             Choose("HistoricDigitalTabPage", DateTime.Today.AddDays(-30), 10, 11);
             Assert.Equal(new[] { "dPanel: There are no events stored on the logger for that query." }, Refresh());
@@ -182,7 +182,7 @@ namespace dPanel.Tests
         }
 
         [Fact]
-        public void D4_CapturesAreListedFilteredAndDrawn()
+        public void CapturesAreListedFilteredAndDrawn()
         {
             Choose("HistoricCapturesTabPage", Yesterday, 10, 11);
             Assert.Empty(Refresh());
@@ -218,7 +218,7 @@ namespace dPanel.Tests
         }
 
         [Fact]
-        public void D4_CancelInTheProgressDialogStopsTheQuery()
+        public void CancelInTheProgressDialogStopsTheQuery()
         {
             Choose("HistoricDigitalTabPage", Yesterday, 0, 0);
             // The stand-in answers nothing until the user has pressed Cancel.

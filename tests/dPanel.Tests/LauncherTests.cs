@@ -7,7 +7,7 @@ using Xunit;
 
 namespace dPanel.Tests
 {
-    /// <summary>The launcher's jobs L1 to L5, through EntryForm as Program starts it.</summary>
+    /// <summary>The launcher's start, port list, connections and settings, through EntryForm as Program starts it.</summary>
     [Collection("Logger")]
     public class LauncherTests : IDisposable
     {
@@ -56,7 +56,7 @@ namespace dPanel.Tests
         }
 
         [Fact]
-        public void L1_StartShowsTitlePicturePortsAndIdle()
+        public void StartShowsTitlePicturePortsAndIdle()
         {
             Assert.Equal("OBMELIN dPanel v1-b0", _form.Text);
             Assert.NotNull(Ui.Get<PictureBox>(_form, "pictureBox1").Image);
@@ -65,7 +65,7 @@ namespace dPanel.Tests
         }
 
         [Fact]
-        public void L2_LoggerPortIsSelectedAndALaterLineIsListed()
+        public void LoggerPortIsSelectedAndALaterLineIsListed()
         {
             Assert.Equal(LoggerFixture.SerialLink, PortList.SelectedItem.ToString());
 
@@ -84,7 +84,7 @@ namespace dPanel.Tests
         }
 
         [Fact]
-        public void L3_InvalidAddressIsRefusedBeforeAnyProbe()
+        public void InvalidAddressIsRefusedBeforeAnyProbe()
         {
             var boxes = ClickIpConnect("300.1.1.1");
             Assert.Equal(new[] { "Invalid user input: IP Address is not valid" }, boxes);
@@ -92,7 +92,7 @@ namespace dPanel.Tests
         }
 
         [Fact]
-        public void L3_WebToolLeadsToTheBrowser()
+        public void WebToolLeadsToTheBrowser()
         {
             // The probe that comes before the browser step (Mono 6.8 cannot open a URL).
             Assert.Equal("webSupported", Ui.Call(_form, "testBrowserSupported", LoggerFixture.RemoteAddress).ToString());
@@ -103,7 +103,7 @@ namespace dPanel.Tests
         [Theory]
         [InlineData("old", "Logger firmware too old.")]
         [InlineData("incomplete", "Logger firmware is incomplete.")]
-        public void L3_NoWebToolStartsTheDesktopProgram(string firmware, string message)
+        public void NoWebToolStartsTheDesktopProgram(string firmware, string message)
         {
             _logger.Web.Firmware = firmware;
             var started = Desktop.Launched(() => Assert.Empty(ClickIpConnect(LoggerFixture.RemoteAddress)));
@@ -113,7 +113,7 @@ namespace dPanel.Tests
         }
 
         [Fact]
-        public void L3_NothingListeningIsClassifiedAsUnknown()
+        public void NothingListeningIsClassifiedAsUnknown()
         {
             var started = Desktop.Launched(() => ClickIpConnect("127.0.0.99"));
             Assert.Contains("Unknown failure.", _progress);
@@ -121,7 +121,7 @@ namespace dPanel.Tests
         }
 
         [Fact]
-        public void L4_UsbBridgeCarriesTheProbe()
+        public void UsbBridgeCarriesTheProbe()
         {
             // The bridge and the probe through it, which come before the browser step.
             Assert.Equal(true, Ui.Call(_form, "connectSerial"));
@@ -133,7 +133,7 @@ namespace dPanel.Tests
         }
 
         [Fact]
-        public void L4_OldFirmwareStopsTheBridgeAndStartsTheDesktopOnThePort()
+        public void OldFirmwareStopsTheBridgeAndStartsTheDesktopOnThePort()
         {
             _logger.Web.Firmware = "old";
             var started = Desktop.Launched(() => Assert.Empty(Ui.AnswerBoxes(() => Ui.Get<Button>(_form, "connectLocalButton").PerformClick())));
@@ -143,7 +143,7 @@ namespace dPanel.Tests
         }
 
         [Fact]
-        public void L4_PortThatCannotOpenFails()
+        public void PortThatCannotOpenFails()
         {
             // The launcher's own COMPortInfo (the desktop program compiles the same class).
             PortList.Items.Add(Activator.CreateInstance(typeof(EntryForm).Assembly.GetType("dPanel.FriendlySerialPortNames+COMPortInfo"), "/dev/ttyUSB-GONE", "gone"));
@@ -156,7 +156,7 @@ namespace dPanel.Tests
         }
 
         [Fact]
-        public void L5_AddressIsSavedAtCloseAndRestored()
+        public void AddressIsSavedAtCloseAndRestored()
         {
             Ui.Get<MaskedTextBox>(_form, "IPAddressBox").Text = "10.1.2.3";
             _form.Close();
