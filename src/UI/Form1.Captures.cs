@@ -261,9 +261,8 @@ namespace dPanel.UI
                 return;
             
             string warning = "";
-            string caption;
             System.Diagnostics.Debug.WriteLine("WarningOnCommonCaptureLoggedChannels found common channels");
-            caption = "These capture events share common analogue channels";
+            string caption = "These capture events share common analogue channels";
 
                 foreach (uint channel in commonActiveLogChannel)
                 {
