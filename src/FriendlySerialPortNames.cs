@@ -103,12 +103,11 @@ namespace dPanel
                         ret.Add(name);
                     }
                 }
-                catch { };
+                catch { }
                 obj.Dispose();
             }
 
-            string[] arr = ret.Distinct().OrderBy(s => s).ToArray();
-            return arr;
+            return ret.Distinct().OrderBy(s => s).ToArray();
         }
 
     }

@@ -39,7 +39,6 @@ namespace dPanel
                 // Matches creation, deletion and modification of any USB controller device, not
                 // only the logger's.
                 wqlEventQuery.Condition = @"TargetInstance ISA 'Win32_USBControllerdevice'";
-                ManagementOperationObserver opwatcher = new ManagementOperationObserver();
 
                 ManagementScope oMs = new ManagementScope(@"root\CIMV2");
                 oMs.Options.EnablePrivileges = true;

@@ -50,8 +50,6 @@ namespace System.Management
         public string Condition { get; set; }
     }
 
-    public class ManagementOperationObserver { }
-
     public class ConnectionOptions
     {
         public bool EnablePrivileges { get; set; }
